@@ -1,0 +1,27 @@
+using ElleLia.Core.Architecture.Data;
+using ElleLia.Core.Effects.Data;
+using ElleLia.VF.Survival.Data;
+
+namespace ElleLia.VF.Survival.Logic
+{
+    public class ColdEffectController : SurvivalEffectController<
+            ElleLia.VF.Survival.Data.ColdEffect.Data,
+            ColdEffectDefinitionSO>
+    {
+        public ColdEffectController(ISceneContainer p_scene, ColdEffectDefinitionSO p_definition) : base(p_scene,
+            p_definition)
+        {
+        }
+
+        public ColdEffectController(ISceneContainer p_scene) : base(p_scene)
+        {
+        }
+
+        public override IEffectData CreateEffectData(IObjectContainer p_container, ICondition[] p_conditions,
+            IEffectParameters p_effectParameters)
+        {
+            return new ElleLia.VF.Survival.Data.ColdEffect.Data(p_container, p_conditions,
+                p_effectParameters as ElleLia.VF.Survival.Data.ColdEffect.Parameters);
+        }
+    }
+}

@@ -1,0 +1,25 @@
+namespace ElleLia.VF.Survival
+{
+    using global::ElleLia.Core.Architecture.Data;
+    using global::ElleLia.Core.Effects.Data;
+    using global::ElleLia.Core.Statistics.Runtime;
+    using global::ElleLia.VF.Characters.Runtime;
+    using global::ElleLia.VF.Save.Runtime;
+    using System;
+    using UnityEngine;
+    using Zenject;
+    
+    public sealed class PoisonedEffect : SurvivalEffect
+    {
+        public class Data : SurvivalEffect.Data
+        {
+            public Data(IObjectContainer p_container, ICondition[] p_conditions, Parameters p_parameters) : base(p_container, p_conditions, p_parameters) { }
+            public Data() : base() { }
+
+            protected override System.Type GetParametersType() => typeof(Parameters);
+        }
+
+        [Serializable]
+        public class Parameters : SurvivalEffect.Parameters { }
+    }
+}

@@ -1,0 +1,10 @@
+namespace ElleLia.VF.Survival.Logic
+{
+    public enum IntoxicationState
+    {
+        None,
+        Tipsy,
+        Drunk,
+        Wasted
+    }
+}

@@ -1,0 +1,9 @@
+namespace ElleLia.VF.Survival.Logic
+{
+    public enum SurvivalVFXType
+    {
+        None,
+        Bleeding,
+        Poison
+    }
+}

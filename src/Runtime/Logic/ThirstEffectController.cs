@@ -1,0 +1,19 @@
+using ElleLia.Core.Effects.Data;
+using ElleLia.VF.Survival.Data;
+using ElleLia.Core.Architecture.Data;
+
+namespace ElleLia.VF.Survival.Logic
+{
+    public class ThirstEffectController : SurvivalEffectController<ThirstEffect.Data, ThirstEffectDefinitionSO>
+    {
+        public ThirstEffectController(ISceneContainer p_scene, ThirstEffectDefinitionSO p_definition) : base(p_scene, p_definition)
+        { }
+        public ThirstEffectController(ISceneContainer p_scene) : base(p_scene)
+        { }
+
+        public override IEffectData CreateEffectData(IObjectContainer p_container, ICondition[] p_conditions, IEffectParameters p_effectParameters)
+        {
+            return new ThirstEffect.Data(p_container, p_conditions, p_effectParameters as ThirstEffect.Parameters);
+        }
+    }
+}

@@ -1,0 +1,3 @@
+namespace ElleLia.VF.Survival.Logic
+{
+}
