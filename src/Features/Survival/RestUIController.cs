@@ -31,7 +31,7 @@ namespace ElleLia.VF.Survival.Presentation
             _notifications = SceneContainer.GetElement<INotificationSceneManager>(true);
             
             _inputSceneManager.EnableUiInput += () => IsActive;
-            _notifications.BlockVoiceNotification += () => !IsActive;
+            _notifications.BlockVoiceNotification += () => IsActive;
             _restButtonSFX = p_restButtonSFX;
             _cancelButtonSFX = p_cancelButtonSFX;
             _changeTimeButtonSFX = p_changeTimeButtonSFX;

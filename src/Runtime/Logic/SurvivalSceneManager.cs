@@ -35,18 +35,23 @@ namespace ElleLia.VF.Survival.Logic
 
             IEffectsSceneManager l_effects = Container.GetElement<IEffectsSceneManager>(true);
 
-            l_effects.AddEffectsController(new HungerEffectController(Container, Config.HungerEffect.Definition));
-            l_effects.AddEffectsController(new ThirstEffectController(Container, Config.ThirstEffect.Definition));
-            l_effects.AddEffectsController(new StarvationEffectController(Container, Config.StarvationEffect.Definition));
-            l_effects.AddEffectsController(new DehydrationEffectController(Container, Config.DehydrationEffect.Definition));
-            l_effects.AddEffectsController(new TirednessEffectController(Container, Config.TirednessEffect.Definition));
-            l_effects.AddEffectsController(new ExhaustionEffectController(Container, Config.ExhaustionEffect.Definition));
-            l_effects.AddEffectsController(new PoisonedEffectController(Container, Config.PoisonedEffect.Definition));
-            l_effects.AddEffectsController(new ToxicatedEffectController(Container, Config.ToxicatedEffect.Definition));
-            l_effects.AddEffectsController(new TipsyEffectController(Container, Config.TipsyEffect.Definition));
-            l_effects.AddEffectsController(new DrunkEffectController(Container, Config.DrunkEffect.Definition));
-            l_effects.AddEffectsController(new WastedEffectController(Container, Config.WastedEffect.Definition));
-            l_effects.AddEffectsController(new BleedingEffectController(Container, Config.BleedingEffect.Definition));
+            l_effects.AddEffectsController(new HungerEffectController(Container, (HungerEffectDefinitionSO)Config.HungerEffect.Definition));
+            l_effects.AddEffectsController(new ThirstEffectController(Container, (ThirstEffectDefinitionSO)Config.ThirstEffect.Definition));
+            l_effects.AddEffectsController(new StarvationEffectController(Container, (StarvationEffectDefinitionSO)Config.StarvationEffect.Definition));
+            l_effects.AddEffectsController(new DehydrationEffectController(Container, (DehydrationEffectDefinitionSO)Config.DehydrationEffect.Definition));
+            l_effects.AddEffectsController(new TirednessEffectController(Container, (TirednessEffectDefinitionSO)Config.TirednessEffect.Definition));
+            l_effects.AddEffectsController(new ExhaustionEffectController(Container, (ExhaustionEffectDefinitionSO)Config.ExhaustionEffect.Definition));
+            l_effects.AddEffectsController(new PoisonedEffectController(Container, (PoisonedEffectDefinitionSO)Config.PoisonedEffect.Definition));
+            l_effects.AddEffectsController(new ToxicatedEffectController(Container, (ToxicatedEffectDefinitionSO)Config.ToxicatedEffect.Definition));
+            l_effects.AddEffectsController(new TipsyEffectController(Container, (TipsyEffectDefinitionSO)Config.TipsyEffect.Definition));
+            l_effects.AddEffectsController(new DrunkEffectController(Container, (DrunkEffectDefinitionSO)Config.DrunkEffect.Definition));
+            l_effects.AddEffectsController(new WastedEffectController(Container, (WastedEffectDefinitionSO)Config.WastedEffect.Definition));
+            l_effects.AddEffectsController(new BleedingEffectController(Container, (BleedingEffectDefinitionSO)Config.BleedingEffect.Definition));
+            l_effects.AddEffectsController(new DirtyEffectController(Container, (DirtyEffectDefinitionSO)Config.DirtyEffect.Definition));
+            l_effects.AddEffectsController(new ColdEffectController(Container, (ColdEffectDefinitionSO)Config.ColdEffect.Definition));
+            l_effects.AddEffectsController(new HotEffectController(Container, (HotEffectDefinitionSO)Config.HotEffect.Definition));
+            l_effects.AddEffectsController(new HypothermiaEffectController(Container, (HypothermiaEffectDefinitionSO)Config.HypothermiaEffect.Definition));
+            l_effects.AddEffectsController(new SunstrokeEffectController(Container, (SunstrokeEffectDefinitionSO)Config.SunstrokeEffect.Definition));
         }
 
         public void TickElement()

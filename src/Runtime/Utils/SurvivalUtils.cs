@@ -47,7 +47,7 @@ namespace ElleLia.VF.Survival.Logic
                     if (p_block)
                     {
                         if (l_stat != null)
-                        { l_stat.SetRegenerationMode(RegenerationMode.blocked); }
+                        { l_stat.SetRegenerationMode(RegenerationMode.EffectBlocked); }
                     }
                     else
                     {

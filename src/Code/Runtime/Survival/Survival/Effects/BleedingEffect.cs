@@ -1,6 +1,7 @@
 namespace ElleLia.VF.Survival
 {
     using global::ElleLia.Core.Architecture.Data;
+    using global::ElleLia.VF.Survival.Data;
     using global::ElleLia.Core.Effects.Data;
     using global::ElleLia.Core.Statistics.Runtime;
     using global::ElleLia.VF.Characters.Runtime;

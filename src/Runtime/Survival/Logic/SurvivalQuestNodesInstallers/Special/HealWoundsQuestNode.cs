@@ -2,6 +2,7 @@ using ElleLia.Core.Architecture.Data;
 using ElleLia.Core.Effects.Data;
 using ElleLia.Core.Effects.Logic;
 using ElleLia.Core.Quests.Logic;
+using ElleLia.VF.Survival.Data;
 
 namespace ElleLia.VF.Survival.Logic
 {

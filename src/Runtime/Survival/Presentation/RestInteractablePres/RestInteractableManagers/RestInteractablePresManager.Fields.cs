@@ -1,0 +1,7 @@
+namespace ElleLia.VF.Survival.Presentation
+{
+    public partial class RestInteractablePresManager
+    {
+        private RestUIController _restUiController;
+    }
+}

@@ -1,0 +1,7 @@
+// Working replacement for the framework's initialization lifecycle interface (ElleLia.Core).
+namespace ElleLia.Core.Architecture.Data;
+
+public interface IInitializeElement
+{
+    void InitializeElement();
+}

@@ -1,0 +1,13 @@
+// Working replacement for the game's dialogues scene manager (ElleLia.VF.Dialogues).
+using System;
+using ElleLia.Core.Architecture.Data;
+using ElleLia.Core.Architecture.Logic;
+
+namespace ElleLia.VF.Dialogues.Logic;
+
+public class DialoguesSceneManager(ISceneContainer p_container) : LogicManager<ISceneContainer>(p_container), IDialoguesSceneManager
+{
+    public event Func<bool> CanPlayerStartDialogue;
+
+    public bool TryStartPlayerDialogue() => VoteUtils.AllTrue(CanPlayerStartDialogue);
+}
