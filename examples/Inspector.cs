@@ -9,13 +9,14 @@ namespace ElleLia.VF.Survival.Example
     {
         public static T Set<T>(T p_target, string p_field, object p_value)
         {
-            for (Type l_type = p_target.GetType(); l_type != null; l_type = l_type.BaseType)
+            object l_target = p_target;
+            for (Type l_type = l_target.GetType(); l_type != null; l_type = l_type.BaseType)
             {
                 FieldInfo l_field = l_type.GetField(p_field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
                 if (l_field != null)
                 {
-                    l_field.SetValue(p_target, p_value);
-                    return p_target;
+                    l_field.SetValue(l_target, p_value);
+                    return (T)l_target;
                 }
             }
 

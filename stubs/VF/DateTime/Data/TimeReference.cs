@@ -9,7 +9,5 @@ public struct TimeReference
 {
     [SerializeField] private int _ticks;
 
-    public TimeReference(int p_ticks) => _ticks = p_ticks;
-
     public int Ticks => _ticks;
 }
