@@ -1,0 +1,43 @@
+using ElleLia.Core.Statistics.Logic;
+using ElleLia.VF.Combat.Logic;
+using ElleLia.VF.Save.Logic;
+using ElleLia.VF.Survival.Example;
+using ElleLia.VF.Survival.Logic;
+using UnityEngine;
+using Xunit;
+
+namespace ElleLia.VF.Survival.Tests
+{
+    public class SaveLoadTests
+    {
+        [Fact]
+        public void SaveAndLoad_BringsEffectsBackWithParameters_AndManagersFollow()
+        {
+            SurvivalHost l_host = TestScene.Started();
+            ISaveProjectManager l_save = l_host.Project.GetElement<ISaveProjectManager>(true);
+            l_host.Stat(SurvivalHost.NUTRITION).SetValue(20f);
+            l_host.Stat(SurvivalHost.INTOXICATION).SetValue(90f);
+            bool l_saved = false;
+            l_save.AutoSaveGame(() => l_saved = true);
+            Assert.True(l_saved);
+
+            l_host.Stat(SurvivalHost.NUTRITION).SetValue(100f);
+            l_host.Stat(SurvivalHost.INTOXICATION).SetValue(0f);
+            Assert.Empty(TestScene.EffectNames(l_host));
+            l_save.LoadGame();
+
+            Assert.Equal(new[] { "HungerEffect", "WastedEffect" }, TestScene.EffectNames(l_host));
+            Assert.Equal(RegenerationMode.EffectBlocked, l_host.Stat(SurvivalHost.HEALTH).CurrentRegenerationMode);
+            Assert.Equal(0.5f, TestScene.PlainStat(l_host, SurvivalHost.HEALTH_REGEN).GetValue());
+            Assert.False(l_host.PlayerInteraction.Interact(l_host.WashingSpot.GetElement<IWashingInteractableManager>(true), new RaycastHit()));
+            Assert.True(l_host.Player.GetElement<TargetPlayerManager>(true).IsWasted());
+            Assert.Equal(IntoxicationState.Wasted, l_host.Player.GetElement<IIntoxicationObjectManager>(true).IntoxicationState);
+
+            int l_said = l_host.Notifications.Said.Count;
+            l_host.Stat(SurvivalHost.NUTRITION).SetValue(25f);
+            Assert.Equal(l_said, l_host.Notifications.Said.Count);
+            l_host.Stat(SurvivalHost.NUTRITION).SetValue(50f);
+            Assert.Equal(new[] { "WastedEffect" }, TestScene.EffectNames(l_host));
+        }
+    }
+}
