@@ -2,27 +2,28 @@
 using System;
 using System.Collections.Generic;
 
-namespace UnityEngine.Events;
-
-public class UnityEvent
+namespace UnityEngine.Events
 {
-    private readonly List<Action> _listeners = new List<Action>();
-
-    public void AddListener(Action p_listener)
+    public class UnityEvent
     {
-        _listeners.Add(p_listener);
-    }
+        private readonly List<Action> _listeners = new List<Action>();
 
-    public void RemoveAllListeners()
-    {
-        _listeners.Clear();
-    }
-
-    public void Invoke()
-    {
-        foreach (Action l_listener in _listeners.ToArray())
+        public void AddListener(Action p_listener)
         {
-            l_listener();
+            _listeners.Add(p_listener);
+        }
+
+        public void RemoveAllListeners()
+        {
+            _listeners.Clear();
+        }
+
+        public void Invoke()
+        {
+            foreach (Action l_listener in _listeners.ToArray())
+            {
+                l_listener();
+            }
         }
     }
 }

@@ -2,27 +2,28 @@
 using System;
 using System.Collections.Generic;
 
-namespace UnityEngine.Events;
-
-public class UnityEvent<T>
+namespace UnityEngine.Events
 {
-    private readonly List<Action<T>> _listeners = new List<Action<T>>();
-
-    public void AddListener(Action<T> p_listener)
+    public class UnityEvent<T>
     {
-        _listeners.Add(p_listener);
-    }
+        private readonly List<Action<T>> _listeners = new List<Action<T>>();
 
-    public void RemoveAllListeners()
-    {
-        _listeners.Clear();
-    }
-
-    public void Invoke(T p_value)
-    {
-        foreach (Action<T> l_listener in _listeners.ToArray())
+        public void AddListener(Action<T> p_listener)
         {
-            l_listener(p_value);
+            _listeners.Add(p_listener);
+        }
+
+        public void RemoveAllListeners()
+        {
+            _listeners.Clear();
+        }
+
+        public void Invoke(T p_value)
+        {
+            foreach (Action<T> l_listener in _listeners.ToArray())
+            {
+                l_listener(p_value);
+            }
         }
     }
 }

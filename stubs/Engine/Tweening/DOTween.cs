@@ -2,33 +2,34 @@
 using System;
 using System.Collections.Generic;
 
-namespace DG.Tweening;
-
-public static class DOTween
+namespace DG.Tweening
 {
-    private static readonly List<Tween> _tweens = new List<Tween>();
-
-    // Starts on the next host frame, from the getter's value then.
-    public static Tween To(Func<float> p_getter, Action<float> p_setter, float p_endValue, float p_duration)
+    public static class DOTween
     {
-        Tween l_tween = new Tween(p_getter, p_setter, p_endValue, p_duration);
-        _tweens.Add(l_tween);
-        return l_tween;
-    }
+        private static readonly List<Tween> _tweens = new List<Tween>();
 
-    internal static void Step(float p_deltaTime)
-    {
-        foreach (Tween l_tween in _tweens.ToArray())
+        // Starts on the next host frame, from the getter's value then.
+        public static Tween To(Func<float> p_getter, Action<float> p_setter, float p_endValue, float p_duration)
         {
-            if (l_tween.Step(p_deltaTime))
+            Tween l_tween = new Tween(p_getter, p_setter, p_endValue, p_duration);
+            _tweens.Add(l_tween);
+            return l_tween;
+        }
+
+        internal static void Step(float p_deltaTime)
+        {
+            foreach (Tween l_tween in _tweens.ToArray())
             {
-                _tweens.Remove(l_tween);
+                if (l_tween.Step(p_deltaTime))
+                {
+                    _tweens.Remove(l_tween);
+                }
             }
         }
-    }
 
-    internal static void Clear()
-    {
-        _tweens.Clear();
+        internal static void Clear()
+        {
+            _tweens.Clear();
+        }
     }
 }

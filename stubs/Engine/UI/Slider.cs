@@ -1,29 +1,30 @@
 // Stand-in for Unity UI's Slider (engine, plain stand-in): setting a new value raises onValueChanged.
 using UnityEngine.Events;
 
-namespace UnityEngine.UI;
-
-public class Slider : Object
+namespace UnityEngine.UI
 {
-    private float _value;
-
-    public bool interactable { get; set; } = true;
-
-    public UnityEvent<float> onValueChanged { get; set; } = new UnityEvent<float>();
-
-    // No range clamping: the callers keep it within their range.
-    public float value
+    public class Slider : Object
     {
-        get => _value;
-        set
-        {
-            if (_value == value)
-            {
-                return;
-            }
+        private float _value;
 
-            _value = value;
-            onValueChanged.Invoke(_value);
+        public bool interactable { get; set; } = true;
+
+        public UnityEvent<float> onValueChanged { get; set; } = new UnityEvent<float>();
+
+        // No range clamping: the callers keep it within their range.
+        public float value
+        {
+            get => _value;
+            set
+            {
+                if (_value == value)
+                {
+                    return;
+                }
+
+                _value = value;
+                onValueChanged.Invoke(_value);
+            }
         }
     }
 }

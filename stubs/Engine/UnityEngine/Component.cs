@@ -1,15 +1,16 @@
 // Stand-in for Unity's Component (engine, plain stand-in).
-namespace UnityEngine;
-
-public class Component : Object
+namespace UnityEngine
 {
-    public Component(GameObject p_gameObject)
+    public class Component : Object
     {
-        gameObject = p_gameObject;
-        name = p_gameObject?.name;
+        public Component(GameObject p_gameObject)
+        {
+            gameObject = p_gameObject;
+            name = p_gameObject?.name;
+        }
+
+        public GameObject gameObject { get; }
+
+        public Transform transform => gameObject?.transform;
     }
-
-    public GameObject gameObject { get; }
-
-    public Transform transform => gameObject?.transform;
 }

@@ -1,14 +1,15 @@
 // Stand-in for Unity's Coroutine handle (engine, plain stand-in): made by Core's coroutines manager.
 using System.Collections;
 
-namespace UnityEngine;
-
-public class Coroutine
+namespace UnityEngine
 {
-    public Coroutine(IEnumerator p_routine)
+    public class Coroutine
     {
-        Routine = p_routine;
-    }
+        public Coroutine(IEnumerator p_routine)
+        {
+            Routine = p_routine;
+        }
 
-    public IEnumerator Routine { get; }
+        public IEnumerator Routine { get; }
+    }
 }

@@ -2,34 +2,35 @@
 using System;
 using DG.Tweening;
 
-namespace UnityEngine;
-
-public static class HostLoop
+namespace UnityEngine
 {
-    public static event Action OnUpdate;
-
-    // Advances Time, runs the OnUpdate subscribers in order, then steps the tweens.
-    public static void Frame(float p_deltaTime)
+    public static class HostLoop
     {
-        Time.Advance(p_deltaTime);
-        OnUpdate?.Invoke();
-        DOTween.Step(Time.deltaTime);
-    }
+        public static event Action OnUpdate;
 
-    public static void Frames(int p_count, float p_deltaTime)
-    {
-        for (int l_frame = 0; l_frame < p_count; l_frame++)
+        // Advances Time, runs the OnUpdate subscribers in order, then steps the tweens.
+        public static void Frame(float p_deltaTime)
         {
-            Frame(p_deltaTime);
+            Time.Advance(p_deltaTime);
+            OnUpdate?.Invoke();
+            DOTween.Step(Time.deltaTime);
         }
-    }
 
-    public static void Reset()
-    {
-        Time.Reset();
-        OnUpdate = null;
-        DOTween.Clear();
-        Debug.Clear();
-        AK.Wwise.Event.Posted.Clear();
+        public static void Frames(int p_count, float p_deltaTime)
+        {
+            for (int l_frame = 0; l_frame < p_count; l_frame++)
+            {
+                Frame(p_deltaTime);
+            }
+        }
+
+        public static void Reset()
+        {
+            Time.Reset();
+            OnUpdate = null;
+            DOTween.Clear();
+            Debug.Clear();
+            AK.Wwise.Event.Posted.Clear();
+        }
     }
 }

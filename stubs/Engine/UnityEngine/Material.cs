@@ -1,19 +1,20 @@
 // Stand-in for Unity's Material (engine, plain stand-in): keeps named floats.
 using System.Collections.Generic;
 
-namespace UnityEngine;
-
-public class Material : Object
+namespace UnityEngine
 {
-    private readonly Dictionary<string, float> _floats = new Dictionary<string, float>();
-
-    public void SetFloat(string p_name, float p_value)
+    public class Material : Object
     {
-        _floats[p_name] = p_value;
-    }
+        private readonly Dictionary<string, float> _floats = new Dictionary<string, float>();
 
-    public float GetFloat(string p_name)
-    {
-        return _floats.TryGetValue(p_name, out float l_value) ? l_value : 0f;
+        public void SetFloat(string p_name, float p_value)
+        {
+            _floats[p_name] = p_value;
+        }
+
+        public float GetFloat(string p_name)
+        {
+            return _floats.TryGetValue(p_name, out float l_value) ? l_value : 0f;
+        }
     }
 }

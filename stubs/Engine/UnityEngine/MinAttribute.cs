@@ -1,15 +1,16 @@
 // Stand-in for Unity's Min attribute (engine, plain stand-in).
 using System;
 
-namespace UnityEngine;
-
-[AttributeUsage(AttributeTargets.Field)]
-public sealed class MinAttribute : Attribute
+namespace UnityEngine
 {
-    public MinAttribute(float p_min)
+    [AttributeUsage(AttributeTargets.Field)]
+    public sealed class MinAttribute : Attribute
     {
-        min = p_min;
-    }
+        public MinAttribute(float p_min)
+        {
+            min = p_min;
+        }
 
-    public float min { get; }
+        public float min { get; }
+    }
 }

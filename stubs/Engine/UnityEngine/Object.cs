@@ -1,7 +1,8 @@
 // Stand-in for Unity's Object (engine, plain stand-in).
-namespace UnityEngine;
-
-public class Object
+namespace UnityEngine
 {
-    public string name { get; set; }
+    public class Object
+    {
+        public string name { get; set; }
+    }
 }

@@ -1,18 +1,19 @@
 // Stand-in for Unity's Range attribute (engine, plain stand-in).
 using System;
 
-namespace UnityEngine;
-
-[AttributeUsage(AttributeTargets.Field)]
-public sealed class RangeAttribute : Attribute
+namespace UnityEngine
 {
-    public RangeAttribute(float p_min, float p_max)
+    [AttributeUsage(AttributeTargets.Field)]
+    public sealed class RangeAttribute : Attribute
     {
-        min = p_min;
-        max = p_max;
+        public RangeAttribute(float p_min, float p_max)
+        {
+            min = p_min;
+            max = p_max;
+        }
+
+        public float min { get; }
+
+        public float max { get; }
     }
-
-    public float min { get; }
-
-    public float max { get; }
 }

@@ -1,10 +1,11 @@
 // Stand-in for Unity's ScriptableObject (engine, plain stand-in).
-namespace UnityEngine;
-
-public class ScriptableObject : Object
+namespace UnityEngine
 {
-    public static T CreateInstance<T>() where T : ScriptableObject, new()
+    public class ScriptableObject : Object
     {
-        return new T();
+        public static T CreateInstance<T>() where T : ScriptableObject, new()
+        {
+            return new T();
+        }
     }
 }

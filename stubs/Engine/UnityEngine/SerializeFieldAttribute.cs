@@ -1,9 +1,10 @@
 // Stand-in for Unity's SerializeField attribute (engine, plain stand-in).
 using System;
 
-namespace UnityEngine;
-
-[AttributeUsage(AttributeTargets.Field)]
-public sealed class SerializeFieldAttribute : Attribute
+namespace UnityEngine
 {
+    [AttributeUsage(AttributeTargets.Field)]
+    public sealed class SerializeFieldAttribute : Attribute
+    {
+    }
 }

@@ -1,15 +1,16 @@
 // Stand-in for Unity's Space attribute (engine, plain stand-in).
 using System;
 
-namespace UnityEngine;
-
-[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
-public sealed class SpaceAttribute : Attribute
+namespace UnityEngine
 {
-    public SpaceAttribute(float p_height = 8f)
+    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
+    public sealed class SpaceAttribute : Attribute
     {
-        height = p_height;
-    }
+        public SpaceAttribute(float p_height = 8f)
+        {
+            height = p_height;
+        }
 
-    public float height { get; }
+        public float height { get; }
+    }
 }

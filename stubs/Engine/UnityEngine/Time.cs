@@ -1,36 +1,37 @@
 // Stand-in for Unity's Time (engine, plain stand-in): advanced by HostLoop.
-namespace UnityEngine;
-
-public static class Time
+namespace UnityEngine
 {
-    public static float time { get; private set; }
-
-    public static float deltaTime { get; private set; }
-
-    public static float unscaledTime { get; private set; }
-
-    public static float unscaledDeltaTime { get; private set; }
-
-    public static float realtimeSinceStartup { get; private set; }
-
-    public static float timeScale { get; set; } = 1f;
-
-    internal static void Advance(float p_deltaTime)
+    public static class Time
     {
-        unscaledDeltaTime = p_deltaTime;
-        unscaledTime += p_deltaTime;
-        realtimeSinceStartup += p_deltaTime;
-        deltaTime = p_deltaTime * timeScale;
-        time += deltaTime;
-    }
+        public static float time { get; private set; }
 
-    internal static void Reset()
-    {
-        time = 0f;
-        deltaTime = 0f;
-        unscaledTime = 0f;
-        unscaledDeltaTime = 0f;
-        realtimeSinceStartup = 0f;
-        timeScale = 1f;
+        public static float deltaTime { get; private set; }
+
+        public static float unscaledTime { get; private set; }
+
+        public static float unscaledDeltaTime { get; private set; }
+
+        public static float realtimeSinceStartup { get; private set; }
+
+        public static float timeScale { get; set; } = 1f;
+
+        internal static void Advance(float p_deltaTime)
+        {
+            unscaledDeltaTime = p_deltaTime;
+            unscaledTime += p_deltaTime;
+            realtimeSinceStartup += p_deltaTime;
+            deltaTime = p_deltaTime * timeScale;
+            time += deltaTime;
+        }
+
+        internal static void Reset()
+        {
+            time = 0f;
+            deltaTime = 0f;
+            unscaledTime = 0f;
+            unscaledDeltaTime = 0f;
+            realtimeSinceStartup = 0f;
+            timeScale = 1f;
+        }
     }
 }

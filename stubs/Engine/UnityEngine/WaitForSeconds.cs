@@ -1,12 +1,13 @@
 // Stand-in for Unity's WaitForSeconds (engine, plain stand-in): a wait in game time.
-namespace UnityEngine;
-
-public class WaitForSeconds
+namespace UnityEngine
 {
-    public WaitForSeconds(float p_seconds)
+    public class WaitForSeconds
     {
-        Seconds = p_seconds;
-    }
+        public WaitForSeconds(float p_seconds)
+        {
+            Seconds = p_seconds;
+        }
 
-    public float Seconds { get; }
+        public float Seconds { get; }
+    }
 }

@@ -1,12 +1,13 @@
 // Stand-in for Unity's WaitForSecondsRealtime (engine, plain stand-in): a wait in unscaled time.
-namespace UnityEngine;
-
-public class WaitForSecondsRealtime
+namespace UnityEngine
 {
-    public WaitForSecondsRealtime(float p_seconds)
+    public class WaitForSecondsRealtime
     {
-        Seconds = p_seconds;
-    }
+        public WaitForSecondsRealtime(float p_seconds)
+        {
+            Seconds = p_seconds;
+        }
 
-    public float Seconds { get; }
+        public float Seconds { get; }
+    }
 }

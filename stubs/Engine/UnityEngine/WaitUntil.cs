@@ -1,16 +1,17 @@
 // Stand-in for Unity's WaitUntil (engine, plain stand-in): waits while the predicate is false.
 using System;
 
-namespace UnityEngine;
-
-public class WaitUntil
+namespace UnityEngine
 {
-    private readonly Func<bool> _predicate;
-
-    public WaitUntil(Func<bool> p_predicate)
+    public class WaitUntil
     {
-        _predicate = p_predicate;
-    }
+        private readonly Func<bool> _predicate;
 
-    public bool keepWaiting => !_predicate();
+        public WaitUntil(Func<bool> p_predicate)
+        {
+            _predicate = p_predicate;
+        }
+
+        public bool keepWaiting => !_predicate();
+    }
 }

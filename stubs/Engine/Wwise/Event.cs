@@ -3,27 +3,28 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-namespace AK.Wwise;
-
-[Serializable]
-public class Event
+namespace AK.Wwise
 {
-    public string Name;
-
-    public Event()
+    [Serializable]
+    public class Event
     {
-    }
+        public string Name;
 
-    public Event(string p_name)
-    {
-        Name = p_name;
-    }
+        public Event()
+        {
+        }
 
-    // Cleared by HostLoop.Reset().
-    public static List<(Event Event, GameObject Target)> Posted { get; } = new List<(Event Event, GameObject Target)>();
+        public Event(string p_name)
+        {
+            Name = p_name;
+        }
 
-    public void Post(GameObject p_gameObject)
-    {
-        Posted.Add((this, p_gameObject));
+        // Cleared by HostLoop.Reset().
+        public static List<(Event Event, GameObject Target)> Posted { get; } = new List<(Event Event, GameObject Target)>();
+
+        public void Post(GameObject p_gameObject)
+        {
+            Posted.Add((this, p_gameObject));
+        }
     }
 }

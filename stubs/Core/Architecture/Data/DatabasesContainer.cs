@@ -4,24 +4,25 @@ using System.Linq;
 using ElleLia.Core.Effects.Data;
 using UnityEngine;
 
-namespace ElleLia.Core.Architecture.Data;
-
-public class DatabasesContainer
+namespace ElleLia.Core.Architecture.Data
 {
-    private readonly List<ScriptableObject> _databases = new();
-
-    public T GetElement<T>(bool p_required = false)
+    public class DatabasesContainer
     {
-        T l_database = _databases.OfType<T>().FirstOrDefault();
-        if (l_database == null && p_required) Debug.LogError($"DatabasesContainer: required database {typeof(T).Name} is missing.");
-        return l_database;
-    }
+        private readonly List<ScriptableObject> _databases = new();
 
-    public T[] GetDatabasesOfType<T>() => _databases.OfType<T>().ToArray();
+        public T GetElement<T>(bool p_required = false)
+        {
+            T l_database = _databases.OfType<T>().FirstOrDefault();
+            if (l_database == null && p_required) Debug.LogError($"DatabasesContainer: required database {typeof(T).Name} is missing.");
+            return l_database;
+        }
 
-    public void Add(ScriptableObject p_database)
-    {
-        _databases.Add(p_database);
-        if (p_database is EffectsDatabaseSO l_effects) l_effects.Container = this;
+        public T[] GetDatabasesOfType<T>() => _databases.OfType<T>().ToArray();
+
+        public void Add(ScriptableObject p_database)
+        {
+            _databases.Add(p_database);
+            if (p_database is EffectsDatabaseSO l_effects) l_effects.Container = this;
+        }
     }
 }

@@ -1,4 +1,5 @@
 // Working replacement for the framework's container element marker (ElleLia.Core).
-namespace ElleLia.Core.Architecture.Data;
-
-public interface IContainerElement { }
+namespace ElleLia.Core.Architecture.Data
+{
+    public interface IContainerElement { }
+}

@@ -1,7 +1,8 @@
 // Working replacement for the framework's typed container element (ElleLia.Core).
-namespace ElleLia.Core.Architecture.Data;
-
-public interface IContainerElement<T> : IContainerElement
+namespace ElleLia.Core.Architecture.Data
 {
-    T Container { get; }
+    public interface IContainerElement<T> : IContainerElement
+    {
+        T Container { get; }
+    }
 }

@@ -1,7 +1,8 @@
 // Working replacement for the framework's dispose lifecycle interface (ElleLia.Core).
-namespace ElleLia.Core.Architecture.Data;
-
-public interface IDisposeElement
+namespace ElleLia.Core.Architecture.Data
 {
-    void DisposeElement();
+    public interface IDisposeElement
+    {
+        void DisposeElement();
+    }
 }

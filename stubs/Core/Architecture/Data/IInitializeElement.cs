@@ -1,7 +1,8 @@
 // Working replacement for the framework's initialization lifecycle interface (ElleLia.Core).
-namespace ElleLia.Core.Architecture.Data;
-
-public interface IInitializeElement
+namespace ElleLia.Core.Architecture.Data
 {
-    void InitializeElement();
+    public interface IInitializeElement
+    {
+        void InitializeElement();
+    }
 }

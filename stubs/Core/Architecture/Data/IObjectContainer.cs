@@ -1,10 +1,11 @@
 // Working replacement for the framework's object container interface (ElleLia.Core).
 using UnityEngine;
 
-namespace ElleLia.Core.Architecture.Data;
-
-public interface IObjectContainer : IContainer
+namespace ElleLia.Core.Architecture.Data
 {
-    ISceneContainer Scene { get; }
-    GameObject GameObject { get; }
+    public interface IObjectContainer : IContainer
+    {
+        ISceneContainer Scene { get; }
+        GameObject GameObject { get; }
+    }
 }

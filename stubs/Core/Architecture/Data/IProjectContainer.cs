@@ -1,8 +1,9 @@
 // Working replacement for the framework's project container interface (ElleLia.Core).
-namespace ElleLia.Core.Architecture.Data;
-
-public interface IProjectContainer : IContainer
+namespace ElleLia.Core.Architecture.Data
 {
-    IObjectContainer Player { get; }
-    DatabasesContainer Databases { get; }
+    public interface IProjectContainer : IContainer
+    {
+        IObjectContainer Player { get; }
+        DatabasesContainer Databases { get; }
+    }
 }

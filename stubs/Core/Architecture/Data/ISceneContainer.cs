@@ -1,7 +1,8 @@
 // Working replacement for the framework's scene container interface (ElleLia.Core).
-namespace ElleLia.Core.Architecture.Data;
-
-public interface ISceneContainer : IContainer
+namespace ElleLia.Core.Architecture.Data
 {
-    IProjectContainer Project { get; }
+    public interface ISceneContainer : IContainer
+    {
+        IProjectContainer Project { get; }
+    }
 }

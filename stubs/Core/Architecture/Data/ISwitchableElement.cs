@@ -1,8 +1,9 @@
 // Working replacement for the framework's enable/disable lifecycle interface (ElleLia.Core).
-namespace ElleLia.Core.Architecture.Data;
-
-public interface ISwitchableElement
+namespace ElleLia.Core.Architecture.Data
 {
-    void EnableElement();
-    void DisableElement();
+    public interface ISwitchableElement
+    {
+        void EnableElement();
+        void DisableElement();
+    }
 }

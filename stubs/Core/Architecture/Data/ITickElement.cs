@@ -1,7 +1,8 @@
 // Working replacement for the framework's per-frame tick lifecycle interface (ElleLia.Core).
-namespace ElleLia.Core.Architecture.Data;
-
-public interface ITickElement
+namespace ElleLia.Core.Architecture.Data
 {
-    void TickElement();
+    public interface ITickElement
+    {
+        void TickElement();
+    }
 }

@@ -2,21 +2,22 @@
 using ElleLia.Core.Architecture.Logic;
 using UnityEngine;
 
-namespace ElleLia.Core.Architecture.Data;
-
-public class ObjectContainer : ElementsContainer, IObjectContainer
+namespace ElleLia.Core.Architecture.Data
 {
-    public ObjectContainer(ISceneContainer p_scene, GameObject p_gameObject, params ObjectContainerInstaller[] p_installers)
+    public class ObjectContainer : ElementsContainer, IObjectContainer
     {
-        Scene = p_scene;
-        GameObject = p_gameObject;
-        foreach (ObjectContainerInstaller l_installer in p_installers)
+        public ObjectContainer(ISceneContainer p_scene, GameObject p_gameObject, params ObjectContainerInstaller[] p_installers)
         {
-            l_installer.Container = this;
-            l_installer.Install();
+            Scene = p_scene;
+            GameObject = p_gameObject;
+            foreach (ObjectContainerInstaller l_installer in p_installers)
+            {
+                l_installer.Container = this;
+                l_installer.Install();
+            }
         }
-    }
 
-    public ISceneContainer Scene { get; }
-    public GameObject GameObject { get; }
+        public ISceneContainer Scene { get; }
+        public GameObject GameObject { get; }
+    }
 }

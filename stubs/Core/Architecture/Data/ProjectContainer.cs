@@ -1,9 +1,10 @@
 // Working replacement for the framework's project container (ElleLia.Core).
-namespace ElleLia.Core.Architecture.Data;
-
-public class ProjectContainer : ElementsContainer, IProjectContainer
+namespace ElleLia.Core.Architecture.Data
 {
-    public ProjectContainer(DatabasesContainer p_databases) => Databases = p_databases;
-    public IObjectContainer Player { get; set; }
-    public DatabasesContainer Databases { get; }
+    public class ProjectContainer : ElementsContainer, IProjectContainer
+    {
+        public ProjectContainer(DatabasesContainer p_databases) => Databases = p_databases;
+        public IObjectContainer Player { get; set; }
+        public DatabasesContainer Databases { get; }
+    }
 }

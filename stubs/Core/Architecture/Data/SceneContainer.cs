@@ -1,27 +1,28 @@
 // Working replacement for the framework's scene container (ElleLia.Core).
 using UnityEngine;
 
-namespace ElleLia.Core.Architecture.Data;
-
-public class SceneContainer : ElementsContainer, ISceneContainer
+namespace ElleLia.Core.Architecture.Data
 {
-    public SceneContainer(IProjectContainer p_project)
+    public class SceneContainer : ElementsContainer, ISceneContainer
     {
-        Project = p_project;
-        HostLoop.OnUpdate += UpdateHandler;
-    }
+        public SceneContainer(IProjectContainer p_project)
+        {
+            Project = p_project;
+            HostLoop.OnUpdate += UpdateHandler;
+        }
 
-    public IProjectContainer Project { get; }
+        public IProjectContainer Project { get; }
 
-    public override void Dispose()
-    {
-        HostLoop.OnUpdate -= UpdateHandler;
-        base.Dispose();
-    }
+        public override void Dispose()
+        {
+            HostLoop.OnUpdate -= UpdateHandler;
+            base.Dispose();
+        }
 
-    private void UpdateHandler()
-    {
-        // Like Unity's Update, ticks run only while the scene is enabled.
-        if (IsEnabled) Tick();
+        private void UpdateHandler()
+        {
+            // Like Unity's Update, ticks run only while the scene is enabled.
+            if (IsEnabled) Tick();
+        }
     }
 }

@@ -1,15 +1,16 @@
 // Working replacement for the framework's logic manager base (ElleLia.Core).
 using ElleLia.Core.Architecture.Data;
 
-namespace ElleLia.Core.Architecture.Logic;
-
-public abstract class LogicManager<T> : ILogicManager<T> where T : IContainer
+namespace ElleLia.Core.Architecture.Logic
 {
-    protected LogicManager(T p_container)
+    public abstract class LogicManager<T> : ILogicManager<T> where T : IContainer
     {
-        Container = p_container;
-        p_container.AddElement(this);
-    }
+        protected LogicManager(T p_container)
+        {
+            Container = p_container;
+            p_container.AddElement(this);
+        }
 
-    public T Container { get; }
+        public T Container { get; }
+    }
 }

@@ -3,10 +3,11 @@ using ElleLia.Core.Architecture.Data;
 using ElleLia.Core.Architecture.Logic;
 using UnityEngine;
 
-namespace ElleLia.Core.Audio.Logic;
-
-public class SceneAudioManager : LogicManager<ISceneContainer>, ISceneAudioManager
+namespace ElleLia.Core.Audio.Logic
 {
-    public SceneAudioManager(ISceneContainer p_container) : base(p_container) { }
-    public void Post(AK.Wwise.Event p_event, GameObject p_target) => p_event?.Post(p_target);
+    public class SceneAudioManager : LogicManager<ISceneContainer>, ISceneAudioManager
+    {
+        public SceneAudioManager(ISceneContainer p_container) : base(p_container) { }
+        public void Post(AK.Wwise.Event p_event, GameObject p_target) => p_event?.Post(p_target);
+    }
 }

@@ -1,9 +1,10 @@
 // Working replacement for the framework's detectable interface (ElleLia.Core).
 using UnityEngine;
 
-namespace ElleLia.Core.Detection.Data;
-
-public interface IDetectable
+namespace ElleLia.Core.Detection.Data
 {
-    Transform DetectableTransform { get; }
+    public interface IDetectable
+    {
+        Transform DetectableTransform { get; }
+    }
 }

@@ -2,11 +2,12 @@
 using System.Collections.Generic;
 using ElleLia.Core.Detection.Data;
 
-namespace ElleLia.Core.Detection.Logic;
-
-public interface IDetectionSceneManager
+namespace ElleLia.Core.Detection.Logic
 {
-    void AddDetectableElement<T>(T p_element) where T : IDetectable;
-    void RemoveDetectableElement<T>(T p_element) where T : IDetectable;
-    IReadOnlyList<T> GetDetectables<T>();
+    public interface IDetectionSceneManager
+    {
+        void AddDetectableElement<T>(T p_element) where T : IDetectable;
+        void RemoveDetectableElement<T>(T p_element) where T : IDetectable;
+        IReadOnlyList<T> GetDetectables<T>();
+    }
 }

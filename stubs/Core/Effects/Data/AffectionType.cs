@@ -1,8 +1,9 @@
 // Working replacement for the framework's effect affection types (ElleLia.Core).
-namespace ElleLia.Core.Effects.Data;
-
-public enum AffectionType
+namespace ElleLia.Core.Effects.Data
 {
-    Ticks,
-    Time
+    public enum AffectionType
+    {
+        Ticks,
+        Time
+    }
 }

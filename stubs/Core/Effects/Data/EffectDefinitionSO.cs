@@ -2,9 +2,10 @@
 using System;
 using UnityEngine;
 
-namespace ElleLia.Core.Effects.Data;
-
-public abstract class EffectDefinitionSO : ScriptableObject, IEffectDefinition
+namespace ElleLia.Core.Effects.Data
 {
-    public abstract Type ParametersType { get; }
+    public abstract class EffectDefinitionSO : ScriptableObject, IEffectDefinition
+    {
+        public abstract Type ParametersType { get; }
+    }
 }

@@ -2,13 +2,14 @@
 using ElleLia.Core.Architecture.Data;
 using UnityEngine;
 
-namespace ElleLia.Core.Effects.Data;
-
-public class EffectsDatabaseSO : ScriptableObject
+namespace ElleLia.Core.Effects.Data
 {
-    [SerializeField] private EffectsSaveRegisters _saveRegisters = new();
-    public EffectsSaveRegisters SaveRegisters => _saveRegisters;
+    public class EffectsDatabaseSO : ScriptableObject
+    {
+        [SerializeField] private EffectsSaveRegisters _saveRegisters = new();
+        public EffectsSaveRegisters SaveRegisters => _saveRegisters;
 
-    // Set by the databases container that holds this database.
-    public DatabasesContainer Container { get; set; }
+        // Set by the databases container that holds this database.
+        public DatabasesContainer Container { get; set; }
+    }
 }

@@ -3,11 +3,12 @@ using System;
 using ElleLia.Core.Save.Data;
 using UnityEngine;
 
-namespace ElleLia.Core.Effects.Data;
-
-[Serializable]
-public class EffectsSaveRegisters
+namespace ElleLia.Core.Effects.Data
 {
-    [SerializeField] private TypesRegistersData<ICondition> _conditionRegisters = new();
-    public TypesRegistersData<ICondition> ConditionRegisters => _conditionRegisters;
+    [Serializable]
+    public class EffectsSaveRegisters
+    {
+        [SerializeField] private TypesRegistersData<ICondition> _conditionRegisters = new();
+        public TypesRegistersData<ICondition> ConditionRegisters => _conditionRegisters;
+    }
 }

@@ -1,9 +1,10 @@
 // Working replacement for the framework's effect definition interface (ElleLia.Core).
 using System;
 
-namespace ElleLia.Core.Effects.Data;
-
-public interface IEffectDefinition
+namespace ElleLia.Core.Effects.Data
 {
-    Type ParametersType { get; }
+    public interface IEffectDefinition
+    {
+        Type ParametersType { get; }
+    }
 }

@@ -1,7 +1,8 @@
 // Working replacement for the framework's effect parameters interface (ElleLia.Core).
-namespace ElleLia.Core.Effects.Data;
-
-public interface IEffectParameters
+namespace ElleLia.Core.Effects.Data
 {
-    IEffectParameters Copy();
+    public interface IEffectParameters
+    {
+        IEffectParameters Copy();
+    }
 }

@@ -1,9 +1,10 @@
 // Working replacement for the framework's input layouts (ElleLia.Core).
-namespace ElleLia.Core.Input.Logic;
-
-public enum InputLayout
+namespace ElleLia.Core.Input.Logic
 {
-    Gameplay,
-    UI,
-    Resting
+    public enum InputLayout
+    {
+        Gameplay,
+        UI,
+        Resting
+    }
 }

@@ -1,8 +1,9 @@
 // Working replacement for the framework's UI input layout (ElleLia.Core).
-namespace ElleLia.Core.Input.Logic;
-
-public class UiInputLayout
+namespace ElleLia.Core.Input.Logic
 {
-    public InputAction Submit { get; } = new InputAction();
-    public InputAction Cancel { get; } = new InputAction();
+    public class UiInputLayout
+    {
+        public InputAction Submit { get; } = new InputAction();
+        public InputAction Cancel { get; } = new InputAction();
+    }
 }

@@ -2,10 +2,11 @@
 using System.Collections;
 using UnityEngine;
 
-namespace ElleLia.Core.Management.Logic;
-
-public interface ICoroutinesSceneManager
+namespace ElleLia.Core.Management.Logic
 {
-    Coroutine StartCoroutine(IEnumerator p_routine, object p_owner);
-    void StopCoroutine(Coroutine p_coroutine, object p_owner);
+    public interface ICoroutinesSceneManager
+    {
+        Coroutine StartCoroutine(IEnumerator p_routine, object p_owner);
+        void StopCoroutine(Coroutine p_coroutine, object p_owner);
+    }
 }

@@ -1,11 +1,12 @@
 // Working replacement for the framework's quest node group attribute (ElleLia.Core).
 using System;
 
-namespace ElleLia.Core.Quests.Logic;
-
-[AttributeUsage(AttributeTargets.Class)]
-public class NodeGroupAttribute : Attribute
+namespace ElleLia.Core.Quests.Logic
 {
-    public NodeGroupAttribute(string p_group) => Group = p_group;
-    public string Group { get; }
+    [AttributeUsage(AttributeTargets.Class)]
+    public class NodeGroupAttribute : Attribute
+    {
+        public NodeGroupAttribute(string p_group) => Group = p_group;
+        public string Group { get; }
+    }
 }

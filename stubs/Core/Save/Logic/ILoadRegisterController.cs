@@ -2,11 +2,12 @@
 using System;
 using ElleLia.Core.Save.Data;
 
-namespace ElleLia.Core.Save.Logic;
-
-public interface ILoadRegisterController
+namespace ElleLia.Core.Save.Logic
 {
-    RegisterDefinitionSO Definition { get; }
-    T GetValue<T>(int p_index);
-    void SubscribeRuntimeRegisterLoadCallback(Action<ILoadRegisterController> p_callback);
+    public interface ILoadRegisterController
+    {
+        RegisterDefinitionSO Definition { get; }
+        T GetValue<T>(int p_index);
+        void SubscribeRuntimeRegisterLoadCallback(Action<ILoadRegisterController> p_callback);
+    }
 }

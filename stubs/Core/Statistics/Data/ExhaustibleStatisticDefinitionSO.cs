@@ -2,12 +2,13 @@
 using ElleLia.Core.Architecture.Data;
 using UnityEngine;
 
-namespace ElleLia.Core.Statistics.Data;
-
-public class ExhaustibleStatisticDefinitionSO : ScriptableObject
+namespace ElleLia.Core.Statistics.Data
 {
-    [SerializeField] private UintID _elementId;
-    [SerializeField] private string _statName;
-    public UintID ElementID => _elementId;
-    public string StatName => _statName;
+    public class ExhaustibleStatisticDefinitionSO : ScriptableObject
+    {
+        [SerializeField] private UintID _elementId;
+        [SerializeField] private string _statName;
+        public UintID ElementID => _elementId;
+        public string StatName => _statName;
+    }
 }

@@ -1,10 +1,11 @@
 // Working replacement for the framework's inspector reference to an exhaustible statistic (ElleLia.Core).
 using System;
 
-namespace ElleLia.Core.Statistics.Data;
-
-[Serializable]
-public class InspectorExhaustibleStatisticReference
+namespace ElleLia.Core.Statistics.Data
 {
-    public ulong ReferenceID;
+    [Serializable]
+    public class InspectorExhaustibleStatisticReference
+    {
+        public ulong ReferenceID;
+    }
 }

@@ -2,11 +2,12 @@
 using System;
 using ElleLia.Core.Architecture.Data;
 
-namespace ElleLia.Core.Statistics.Data;
-
-[Serializable]
-public class StatModifiersReference
+namespace ElleLia.Core.Statistics.Data
 {
-    public UintID StatID;
-    public StatisticModifier[] Modifiers;
+    [Serializable]
+    public class StatModifiersReference
+    {
+        public UintID StatID;
+        public StatisticModifier[] Modifiers;
+    }
 }

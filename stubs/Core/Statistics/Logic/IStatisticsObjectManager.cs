@@ -2,11 +2,12 @@
 using System.Collections.Generic;
 using ElleLia.Core.Architecture.Data;
 
-namespace ElleLia.Core.Statistics.Logic;
-
-public interface IStatisticsObjectManager
+namespace ElleLia.Core.Statistics.Logic
 {
-    IEnumerable<IExhaustibleStatistic> Regenerables { get; }
-    IStatistic GetStatistic(UintID p_id, bool p_required = false);
-    IExhaustibleStatistic GetExhaustibleStatistic(UintID p_id, bool p_required = false);
+    public interface IStatisticsObjectManager
+    {
+        IEnumerable<IExhaustibleStatistic> Regenerables { get; }
+        IStatistic GetStatistic(UintID p_id, bool p_required = false);
+        IExhaustibleStatistic GetExhaustibleStatistic(UintID p_id, bool p_required = false);
+    }
 }

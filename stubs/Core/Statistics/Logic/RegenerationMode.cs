@@ -1,8 +1,9 @@
 // Working replacement for the framework's regeneration modes (ElleLia.Core).
-namespace ElleLia.Core.Statistics.Logic;
-
-public enum RegenerationMode
+namespace ElleLia.Core.Statistics.Logic
 {
-    Normal,
-    EffectBlocked
+    public enum RegenerationMode
+    {
+        Normal,
+        EffectBlocked
+    }
 }

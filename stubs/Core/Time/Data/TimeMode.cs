@@ -1,9 +1,10 @@
 // Working replacement for the framework's time modes (ElleLia.Core).
-namespace ElleLia.Core.Time.Data;
-
-public enum TimeMode
+namespace ElleLia.Core.Time.Data
 {
-    Normal,
-    Fast,
-    Paused
+    public enum TimeMode
+    {
+        Normal,
+        Fast,
+        Paused
+    }
 }

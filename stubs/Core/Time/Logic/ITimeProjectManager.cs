@@ -2,12 +2,13 @@
 using System;
 using ElleLia.Core.Time.Data;
 
-namespace ElleLia.Core.Time.Logic;
-
-public interface ITimeProjectManager
+namespace ElleLia.Core.Time.Logic
 {
-    event Action OnCustomTick;
-    TimeMode CurrentTimeMode { get; }
-    void SetTimeMode(TimeMode p_mode);
-    void SetPreviousTimeMode();
+    public interface ITimeProjectManager
+    {
+        event Action OnCustomTick;
+        TimeMode CurrentTimeMode { get; }
+        void SetTimeMode(TimeMode p_mode);
+        void SetPreviousTimeMode();
+    }
 }

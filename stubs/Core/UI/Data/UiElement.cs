@@ -2,20 +2,21 @@
 using System;
 using System.Collections.Generic;
 
-namespace ElleLia.Core.UI.Data;
-
-public class UiElement
+namespace ElleLia.Core.UI.Data
 {
-    private readonly Dictionary<(string Name, Type Type), object> _references = new();
-
-    public T GetReference<T>(string p_name) where T : new()
+    public class UiElement
     {
-        if (!_references.TryGetValue((p_name, typeof(T)), out object l_reference))
-        {
-            l_reference = new T();
-            _references.Add((p_name, typeof(T)), l_reference);
-        }
+        private readonly Dictionary<(string Name, Type Type), object> _references = new();
 
-        return (T)l_reference;
+        public T GetReference<T>(string p_name) where T : new()
+        {
+            if (!_references.TryGetValue((p_name, typeof(T)), out object l_reference))
+            {
+                l_reference = new T();
+                _references.Add((p_name, typeof(T)), l_reference);
+            }
+
+            return (T)l_reference;
+        }
     }
 }

@@ -1,22 +1,23 @@
 // Working replacement for the framework's panel element list, growing on demand (ElleLia.Core).
 using System.Collections.Generic;
 
-namespace ElleLia.Core.UI.Data;
-
-public class UiElementList
+namespace ElleLia.Core.UI.Data
 {
-    private readonly List<UiElement> _elements = new();
-
-    public UiElement this[int p_index]
+    public class UiElementList
     {
-        get
-        {
-            while (_elements.Count <= p_index)
-            {
-                _elements.Add(new UiElement());
-            }
+        private readonly List<UiElement> _elements = new();
 
-            return _elements[p_index];
+        public UiElement this[int p_index]
+        {
+            get
+            {
+                while (_elements.Count <= p_index)
+                {
+                    _elements.Add(new UiElement());
+                }
+
+                return _elements[p_index];
+            }
         }
     }
 }

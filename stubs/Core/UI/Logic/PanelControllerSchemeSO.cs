@@ -1,9 +1,10 @@
 // Working replacement for the framework's panel controller scheme asset (ElleLia.Core).
 using UnityEngine;
 
-namespace ElleLia.Core.UI.Logic;
-
-public abstract class PanelControllerSchemeSO : ScriptableObject
+namespace ElleLia.Core.UI.Logic
 {
-    public abstract PanelController CreatePanelController(ref PanelControllerBaseData p_baseData);
+    public abstract class PanelControllerSchemeSO : ScriptableObject
+    {
+        public abstract PanelController CreatePanelController(ref PanelControllerBaseData p_baseData);
+    }
 }

@@ -2,11 +2,12 @@
 using ElleLia.Core.UI.Data;
 using UnityEngine;
 
-namespace ElleLia.Core.UI.Logic;
-
-public class PanelReferences
+namespace ElleLia.Core.UI.Logic
 {
-    public PanelReferences(string p_name = "Panel") => PanelTransform = new GameObject(p_name).transform;
-    public UiElementList PanelElements { get; } = new UiElementList();
-    public Transform PanelTransform { get; }
+    public class PanelReferences
+    {
+        public PanelReferences(string p_name = "Panel") => PanelTransform = new GameObject(p_name).transform;
+        public UiElementList PanelElements { get; } = new UiElementList();
+        public Transform PanelTransform { get; }
+    }
 }

@@ -2,12 +2,13 @@
 using System;
 using ElleLia.VF.Combat.Data;
 
-namespace ElleLia.VF.Combat.Logic;
-
-public interface ITarget
+namespace ElleLia.VF.Combat.Logic
 {
-    event Action<ITarget, HitArgs> OnHit;
-    event Action OnDeath;
-    void Hit(ITarget p_attacker, HitArgs p_args);
-    void Die();
+    public interface ITarget
+    {
+        event Action<ITarget, HitArgs> OnHit;
+        event Action OnDeath;
+        void Hit(ITarget p_attacker, HitArgs p_args);
+        void Die();
+    }
 }

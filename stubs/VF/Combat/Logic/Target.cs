@@ -4,14 +4,19 @@ using ElleLia.Core.Architecture.Data;
 using ElleLia.Core.Architecture.Logic;
 using ElleLia.VF.Combat.Data;
 
-namespace ElleLia.VF.Combat.Logic;
-
-public class Target(IObjectContainer p_container) : LogicManager<IObjectContainer>(p_container), ITarget
+namespace ElleLia.VF.Combat.Logic
 {
-    public event Action<ITarget, HitArgs> OnHit;
-    public event Action OnDeath;
+    public class Target : LogicManager<IObjectContainer>, ITarget
+    {
+        public event Action<ITarget, HitArgs> OnHit;
+        public event Action OnDeath;
 
-    public void Hit(ITarget p_attacker, HitArgs p_args) => OnHit?.Invoke(this, p_args);
+        public Target(IObjectContainer p_container) : base(p_container)
+        {
+        }
 
-    public void Die() => OnDeath?.Invoke();
+        public void Hit(ITarget p_attacker, HitArgs p_args) => OnHit?.Invoke(this, p_args);
+
+        public void Die() => OnDeath?.Invoke();
+    }
 }

@@ -3,14 +3,19 @@ using System;
 using ElleLia.Core.Architecture.Data;
 using ElleLia.Core.Architecture.Logic;
 
-namespace ElleLia.VF.Combat.Logic;
-
-public class TargetPlayerManager(IObjectContainer p_container) : LogicManager<IObjectContainer>(p_container)
+namespace ElleLia.VF.Combat.Logic
 {
-    public event Func<bool> OnGetWastedStatus;
-    public event Action OnWakeUp;
+    public class TargetPlayerManager : LogicManager<IObjectContainer>
+    {
+        public event Func<bool> OnGetWastedStatus;
+        public event Action OnWakeUp;
 
-    public bool IsWasted() => VoteUtils.AnyTrue(OnGetWastedStatus);
+        public TargetPlayerManager(IObjectContainer p_container) : base(p_container)
+        {
+        }
 
-    public void WakeUp() => OnWakeUp?.Invoke();
+        public bool IsWasted() => VoteUtils.AnyTrue(OnGetWastedStatus);
+
+        public void WakeUp() => OnWakeUp?.Invoke();
+    }
 }

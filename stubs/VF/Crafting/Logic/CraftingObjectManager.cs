@@ -3,11 +3,16 @@ using System;
 using ElleLia.Core.Architecture.Data;
 using ElleLia.Core.Architecture.Logic;
 
-namespace ElleLia.VF.Crafting.Logic;
-
-public class CraftingObjectManager(IObjectContainer p_container) : LogicManager<IObjectContainer>(p_container), ICraftingObjectManager
+namespace ElleLia.VF.Crafting.Logic
 {
-    public event Func<bool> CanCraft;
+    public class CraftingObjectManager : LogicManager<IObjectContainer>, ICraftingObjectManager
+    {
+        public event Func<bool> CanCraft;
 
-    public bool TryCraft() => VoteUtils.AllTrue(CanCraft);
+        public CraftingObjectManager(IObjectContainer p_container) : base(p_container)
+        {
+        }
+
+        public bool TryCraft() => VoteUtils.AllTrue(CanCraft);
+    }
 }

@@ -1,10 +1,11 @@
 // Working replacement for the game's crafting contract (ElleLia.VF.Crafting).
 using System;
 
-namespace ElleLia.VF.Crafting.Logic;
-
-public interface ICraftingObjectManager
+namespace ElleLia.VF.Crafting.Logic
 {
-    event Func<bool> CanCraft;
-    bool TryCraft();
+    public interface ICraftingObjectManager
+    {
+        event Func<bool> CanCraft;
+        bool TryCraft();
+    }
 }

@@ -1,18 +1,19 @@
 // Working replacement for the game's calendar months (ElleLia.VF.DateTime).
-namespace ElleLia.VF.DateTime.Data;
-
-public enum Month
+namespace ElleLia.VF.DateTime.Data
 {
-    January,
-    February,
-    March,
-    April,
-    May,
-    June,
-    July,
-    August,
-    September,
-    October,
-    November,
-    December
+    public enum Month
+    {
+        January,
+        February,
+        March,
+        April,
+        May,
+        June,
+        July,
+        August,
+        September,
+        October,
+        November,
+        December
+    }
 }

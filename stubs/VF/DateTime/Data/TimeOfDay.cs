@@ -1,10 +1,11 @@
 // Working replacement for the game's times of day (ElleLia.VF.DateTime).
-namespace ElleLia.VF.DateTime.Data;
-
-public enum TimeOfDay
+namespace ElleLia.VF.DateTime.Data
 {
-    Morning,
-    Afternoon,
-    Evening,
-    Night
+    public enum TimeOfDay
+    {
+        Morning,
+        Afternoon,
+        Evening,
+        Night
+    }
 }

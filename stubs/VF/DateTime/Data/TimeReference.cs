@@ -2,12 +2,13 @@
 using System;
 using UnityEngine;
 
-namespace ElleLia.VF.DateTime.Data;
-
-[Serializable]
-public struct TimeReference
+namespace ElleLia.VF.DateTime.Data
 {
-    [SerializeField] private int _ticks;
+    [Serializable]
+    public struct TimeReference
+    {
+        [SerializeField] private int _ticks;
 
-    public int Ticks => _ticks;
+        public int Ticks => _ticks;
+    }
 }

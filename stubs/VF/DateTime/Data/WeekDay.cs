@@ -1,13 +1,14 @@
 // Working replacement for the game's week days (ElleLia.VF.DateTime).
-namespace ElleLia.VF.DateTime.Data;
-
-public enum WeekDay
+namespace ElleLia.VF.DateTime.Data
 {
-    Monday,
-    Tuesday,
-    Wednesday,
-    Thursday,
-    Friday,
-    Saturday,
-    Sunday
+    public enum WeekDay
+    {
+        Monday,
+        Tuesday,
+        Wednesday,
+        Thursday,
+        Friday,
+        Saturday,
+        Sunday
+    }
 }

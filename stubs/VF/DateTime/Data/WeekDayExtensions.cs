@@ -1,7 +1,8 @@
 // Working replacement for the game's week day helpers (ElleLia.VF.DateTime).
-namespace ElleLia.VF.DateTime.Data;
-
-public static class WeekDayExtensions
+namespace ElleLia.VF.DateTime.Data
 {
-    public static WeekDay Next(this WeekDay p_day) => (WeekDay)(((int)p_day + 1) % 7);
+    public static class WeekDayExtensions
+    {
+        public static WeekDay Next(this WeekDay p_day) => (WeekDay)(((int)p_day + 1) % 7);
+    }
 }

@@ -1,10 +1,11 @@
 // Working replacement for the game's day (ElleLia.VF.DateTime).
-namespace ElleLia.VF.DateTime.Logic;
-
-public class Day
+namespace ElleLia.VF.DateTime.Logic
 {
-    public Day() => TimeOfDayConfig = new TimeOfDayConfig(Time);
+    public class Day
+    {
+        public Day() => TimeOfDayConfig = new TimeOfDayConfig(Time);
 
-    public GameTime Time { get; } = new();
-    public TimeOfDayConfig TimeOfDayConfig { get; }
+        public GameTime Time { get; } = new();
+        public TimeOfDayConfig TimeOfDayConfig { get; }
+    }
 }

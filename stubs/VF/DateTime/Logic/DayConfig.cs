@@ -1,7 +1,13 @@
 // Working replacement for the game's day length settings (ElleLia.VF.DateTime).
-namespace ElleLia.VF.DateTime.Logic;
-
-public class DayConfig(float p_realtimeSecToGameplaySec)
+namespace ElleLia.VF.DateTime.Logic
 {
-    public float RealtimeSecToGameplaySec { get; } = p_realtimeSecToGameplaySec;
+    public class DayConfig
+    {
+        public float RealtimeSecToGameplaySec { get; }
+
+        public DayConfig(float p_realtimeSecToGameplaySec)
+        {
+            RealtimeSecToGameplaySec = p_realtimeSecToGameplaySec;
+        }
+    }
 }

@@ -1,9 +1,10 @@
 // Working replacement for the game's month settings (ElleLia.VF.DateTime).
 using ElleLia.VF.DateTime.Data;
 
-namespace ElleLia.VF.DateTime.Logic;
-
-public class MonthConfig
+namespace ElleLia.VF.DateTime.Logic
 {
-    public Month Type { get; internal set; }
+    public class MonthConfig
+    {
+        public Month Type { get; internal set; }
+    }
 }

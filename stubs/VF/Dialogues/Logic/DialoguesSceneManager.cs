@@ -3,11 +3,16 @@ using System;
 using ElleLia.Core.Architecture.Data;
 using ElleLia.Core.Architecture.Logic;
 
-namespace ElleLia.VF.Dialogues.Logic;
-
-public class DialoguesSceneManager(ISceneContainer p_container) : LogicManager<ISceneContainer>(p_container), IDialoguesSceneManager
+namespace ElleLia.VF.Dialogues.Logic
 {
-    public event Func<bool> CanPlayerStartDialogue;
+    public class DialoguesSceneManager : LogicManager<ISceneContainer>, IDialoguesSceneManager
+    {
+        public event Func<bool> CanPlayerStartDialogue;
 
-    public bool TryStartPlayerDialogue() => VoteUtils.AllTrue(CanPlayerStartDialogue);
+        public DialoguesSceneManager(ISceneContainer p_container) : base(p_container)
+        {
+        }
+
+        public bool TryStartPlayerDialogue() => VoteUtils.AllTrue(CanPlayerStartDialogue);
+    }
 }

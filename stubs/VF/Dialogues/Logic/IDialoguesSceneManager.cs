@@ -1,10 +1,11 @@
 // Working replacement for the game's dialogues scene contract (ElleLia.VF.Dialogues).
 using System;
 
-namespace ElleLia.VF.Dialogues.Logic;
-
-public interface IDialoguesSceneManager
+namespace ElleLia.VF.Dialogues.Logic
 {
-    event Func<bool> CanPlayerStartDialogue;
-    bool TryStartPlayerDialogue();
+    public interface IDialoguesSceneManager
+    {
+        event Func<bool> CanPlayerStartDialogue;
+        bool TryStartPlayerDialogue();
+    }
 }

@@ -1,10 +1,11 @@
 // Working replacement for the game's rituals scene contract (ElleLia.VF.Gods).
 using System;
 
-namespace ElleLia.VF.Gods.Logic;
-
-public interface IRitualsSceneManager
+namespace ElleLia.VF.Gods.Logic
 {
-    event Action<AltarObjectManager> OnUserChangedState;
-    void ChangeUserState(AltarObjectManager p_altar);
+    public interface IRitualsSceneManager
+    {
+        event Action<AltarObjectManager> OnUserChangedState;
+        void ChangeUserState(AltarObjectManager p_altar);
+    }
 }

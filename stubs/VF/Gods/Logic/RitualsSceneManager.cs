@@ -3,11 +3,16 @@ using System;
 using ElleLia.Core.Architecture.Data;
 using ElleLia.Core.Architecture.Logic;
 
-namespace ElleLia.VF.Gods.Logic;
-
-public class RitualsSceneManager(ISceneContainer p_container) : LogicManager<ISceneContainer>(p_container), IRitualsSceneManager
+namespace ElleLia.VF.Gods.Logic
 {
-    public event Action<AltarObjectManager> OnUserChangedState;
+    public class RitualsSceneManager : LogicManager<ISceneContainer>, IRitualsSceneManager
+    {
+        public event Action<AltarObjectManager> OnUserChangedState;
 
-    public void ChangeUserState(AltarObjectManager p_altar) => OnUserChangedState?.Invoke(p_altar);
+        public RitualsSceneManager(ISceneContainer p_container) : base(p_container)
+        {
+        }
+
+        public void ChangeUserState(AltarObjectManager p_altar) => OnUserChangedState?.Invoke(p_altar);
+    }
 }

@@ -2,11 +2,12 @@
 using UnityEngine;
 using UnityEngine.Localization;
 
-namespace ElleLia.VF.Interaction.Data;
-
-public class InteractionBlockerData
+namespace ElleLia.VF.Interaction.Data
 {
-    public object Blocker { get; set; }
-    public LocalizedString Notification { get; set; }
-    public Sprite NotificationIcon { get; set; }
+    public class InteractionBlockerData
+    {
+        public object Blocker { get; set; }
+        public LocalizedString Notification { get; set; }
+        public Sprite NotificationIcon { get; set; }
+    }
 }

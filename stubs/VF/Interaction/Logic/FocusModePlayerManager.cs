@@ -3,24 +3,29 @@ using System;
 using ElleLia.Core.Architecture.Data;
 using ElleLia.Core.Architecture.Logic;
 
-namespace ElleLia.VF.Interaction.Logic;
-
-public class FocusModePlayerManager(IObjectContainer p_container) : LogicManager<IObjectContainer>(p_container), IFocusModePlayerManager
+namespace ElleLia.VF.Interaction.Logic
 {
-    public event Func<bool> CanUseFocusMode;
-
-    public bool IsFocused { get; private set; }
-
-    public bool TryEnableFocus()
+    public class FocusModePlayerManager : LogicManager<IObjectContainer>, IFocusModePlayerManager
     {
-        if (!VoteUtils.AllTrue(CanUseFocusMode))
+        public event Func<bool> CanUseFocusMode;
+
+        public bool IsFocused { get; private set; }
+
+        public FocusModePlayerManager(IObjectContainer p_container) : base(p_container)
         {
-            return false;
         }
 
-        IsFocused = true;
-        return true;
-    }
+        public bool TryEnableFocus()
+        {
+            if (!VoteUtils.AllTrue(CanUseFocusMode))
+            {
+                return false;
+            }
 
-    public void DisableFocus() => IsFocused = false;
+            IsFocused = true;
+            return true;
+        }
+
+        public void DisableFocus() => IsFocused = false;
+    }
 }

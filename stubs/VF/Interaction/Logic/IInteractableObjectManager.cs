@@ -4,14 +4,15 @@ using ElleLia.Core.Detection.Data;
 using ElleLia.VF.Interaction.Data;
 using UnityEngine;
 
-namespace ElleLia.VF.Interaction.Logic;
-
-public interface IInteractableObjectManager : IDetectable
+namespace ElleLia.VF.Interaction.Logic
 {
-    event Action OnInteractableUpdate;
-    string InteractableName { get; }
-    bool CanBeSelected { get; }
-    InteractionDefinitionSO InteractionDefinition { get; }
-    bool TryCreateInteraction(IInteractionObjectManager p_instigator, RaycastHit p_hitData, out Interaction p_interaction);
-    void AssignToInteraction();
+    public interface IInteractableObjectManager : IDetectable
+    {
+        event Action OnInteractableUpdate;
+        string InteractableName { get; }
+        bool CanBeSelected { get; }
+        InteractionDefinitionSO InteractionDefinition { get; }
+        bool TryCreateInteraction(IInteractionObjectManager p_instigator, RaycastHit p_hitData, out Interaction p_interaction);
+        void AssignToInteraction();
+    }
 }

@@ -2,11 +2,12 @@
 using System;
 using UnityEngine;
 
-namespace ElleLia.VF.Interaction.Logic;
-
-public interface IInteractionPlayerManager
+namespace ElleLia.VF.Interaction.Logic
 {
-    event Action<IInteractableObjectManager, RaycastHit> OnStartInteraction;
-    event Action<IInteractableObjectManager, RaycastHit> OnFinishInteraction;
-    bool Interact(IInteractableObjectManager p_target, RaycastHit p_hit);
+    public interface IInteractionPlayerManager
+    {
+        event Action<IInteractableObjectManager, RaycastHit> OnStartInteraction;
+        event Action<IInteractableObjectManager, RaycastHit> OnFinishInteraction;
+        bool Interact(IInteractableObjectManager p_target, RaycastHit p_hit);
+    }
 }

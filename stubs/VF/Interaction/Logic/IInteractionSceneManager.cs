@@ -1,7 +1,8 @@
 // Working replacement for the game's interaction scene contract (ElleLia.VF.Interaction).
-namespace ElleLia.VF.Interaction.Logic;
-
-public interface IInteractionSceneManager
+namespace ElleLia.VF.Interaction.Logic
 {
-    string GetInputBindingString(string p_input);
+    public interface IInteractionSceneManager
+    {
+        string GetInputBindingString(string p_input);
+    }
 }

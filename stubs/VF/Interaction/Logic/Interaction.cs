@@ -1,27 +1,34 @@
 // Working replacement for the game's interaction (ElleLia.VF.Interaction).
 using System;
 
-namespace ElleLia.VF.Interaction.Logic;
-
-public class Interaction(IInteractionObjectManager p_instigator, IInteractableObjectManager p_interactable)
+namespace ElleLia.VF.Interaction.Logic
 {
-    public event Action OnStartInteraction;
-    public event Action OnFinishInteraction;
-
-    public IInteractionObjectManager Instigator { get; } = p_instigator;
-    public IInteractableObjectManager Interactable { get; } = p_interactable;
-    public bool IsFinished { get; private set; }
-
-    public void StartInteraction() => OnStartInteraction?.Invoke();
-
-    public void FinishInteraction()
+    public class Interaction
     {
-        if (IsFinished)
+        public event Action OnStartInteraction;
+        public event Action OnFinishInteraction;
+
+        public IInteractionObjectManager Instigator { get; }
+        public IInteractableObjectManager Interactable { get; }
+        public bool IsFinished { get; private set; }
+
+        public Interaction(IInteractionObjectManager p_instigator, IInteractableObjectManager p_interactable)
         {
-            return;
+            Instigator = p_instigator;
+            Interactable = p_interactable;
         }
 
-        IsFinished = true;
-        OnFinishInteraction?.Invoke();
+        public void StartInteraction() => OnStartInteraction?.Invoke();
+
+        public void FinishInteraction()
+        {
+            if (IsFinished)
+            {
+                return;
+            }
+
+            IsFinished = true;
+            OnFinishInteraction?.Invoke();
+        }
     }
 }

@@ -1,7 +1,13 @@
 // Working replacement for the game's usable item (ElleLia.VF.Items).
-namespace ElleLia.VF.Items.Data;
-
-public class UsableItem(string p_name)
+namespace ElleLia.VF.Items.Data
 {
-    public string Name { get; } = p_name;
+    public class UsableItem
+    {
+        public string Name { get; }
+
+        public UsableItem(string p_name)
+        {
+            Name = p_name;
+        }
+    }
 }

@@ -1,9 +1,10 @@
 // Working replacement for the game's movement speeds (ElleLia.VF.Movement).
-namespace ElleLia.VF.Movement.Data;
-
-public enum MoveSpeed
+namespace ElleLia.VF.Movement.Data
 {
-    Walk,
-    Run,
-    Sprint
+    public enum MoveSpeed
+    {
+        Walk,
+        Run,
+        Sprint
+    }
 }

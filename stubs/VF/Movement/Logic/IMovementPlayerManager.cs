@@ -2,14 +2,15 @@
 using System;
 using ElleLia.VF.Movement.Data;
 
-namespace ElleLia.VF.Movement.Logic;
-
-public interface IMovementPlayerManager
+namespace ElleLia.VF.Movement.Logic
 {
-    event Func<MoveSpeed, bool> CanChangeMoveSpeedDel;
-    event Func<bool> CanJumpDel;
-    MoveSpeed CurrentMoveSpeed { get; }
-    bool TryChangeMoveSpeed(MoveSpeed p_speed);
-    bool TryJump();
-    void DisableSprint();
+    public interface IMovementPlayerManager
+    {
+        event Func<MoveSpeed, bool> CanChangeMoveSpeedDel;
+        event Func<bool> CanJumpDel;
+        MoveSpeed CurrentMoveSpeed { get; }
+        bool TryChangeMoveSpeed(MoveSpeed p_speed);
+        bool TryJump();
+        void DisableSprint();
+    }
 }

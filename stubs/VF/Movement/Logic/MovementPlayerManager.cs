@@ -5,34 +5,39 @@ using ElleLia.Core.Architecture.Data;
 using ElleLia.Core.Architecture.Logic;
 using ElleLia.VF.Movement.Data;
 
-namespace ElleLia.VF.Movement.Logic;
-
-public class MovementPlayerManager(IObjectContainer p_container) : LogicManager<IObjectContainer>(p_container), IMovementPlayerManager
+namespace ElleLia.VF.Movement.Logic
 {
-    public event Func<MoveSpeed, bool> CanChangeMoveSpeedDel;
-    public event Func<bool> CanJumpDel;
-
-    public MoveSpeed CurrentMoveSpeed { get; private set; } = MoveSpeed.Run;
-
-    public bool TryChangeMoveSpeed(MoveSpeed p_speed)
+    public class MovementPlayerManager : LogicManager<IObjectContainer>, IMovementPlayerManager
     {
-        if (CanChangeMoveSpeedDel != null
-            && !CanChangeMoveSpeedDel.GetInvocationList().All(p_voter => ((Func<MoveSpeed, bool>)p_voter)(p_speed)))
+        public event Func<MoveSpeed, bool> CanChangeMoveSpeedDel;
+        public event Func<bool> CanJumpDel;
+
+        public MoveSpeed CurrentMoveSpeed { get; private set; } = MoveSpeed.Run;
+
+        public MovementPlayerManager(IObjectContainer p_container) : base(p_container)
         {
-            return false;
         }
 
-        CurrentMoveSpeed = p_speed;
-        return true;
-    }
-
-    public bool TryJump() => VoteUtils.AllTrue(CanJumpDel);
-
-    public void DisableSprint()
-    {
-        if (CurrentMoveSpeed == MoveSpeed.Sprint)
+        public bool TryChangeMoveSpeed(MoveSpeed p_speed)
         {
-            CurrentMoveSpeed = MoveSpeed.Run;
+            if (CanChangeMoveSpeedDel != null
+                && !CanChangeMoveSpeedDel.GetInvocationList().All(p_voter => ((Func<MoveSpeed, bool>)p_voter)(p_speed)))
+            {
+                return false;
+            }
+
+            CurrentMoveSpeed = p_speed;
+            return true;
+        }
+
+        public bool TryJump() => VoteUtils.AllTrue(CanJumpDel);
+
+        public void DisableSprint()
+        {
+            if (CurrentMoveSpeed == MoveSpeed.Sprint)
+            {
+                CurrentMoveSpeed = MoveSpeed.Run;
+            }
         }
     }
 }

@@ -1,12 +1,13 @@
 // Working replacement for the game's voice notification kinds (ElleLia.VF.Notification).
-namespace ElleLia.VF.Notification.Data;
-
-public enum VoiceNotificationType
+namespace ElleLia.VF.Notification.Data
 {
-    SurvivalConditionHungry,
-    Thirst,
-    SurvivalConditionTired,
-    SurvivalConditionPoisoned,
-    Intoxication,
-    Bleeding
+    public enum VoiceNotificationType
+    {
+        SurvivalConditionHungry,
+        Thirst,
+        SurvivalConditionTired,
+        SurvivalConditionPoisoned,
+        Intoxication,
+        Bleeding
+    }
 }

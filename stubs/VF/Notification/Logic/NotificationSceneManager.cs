@@ -5,31 +5,36 @@ using ElleLia.Core.Architecture.Data;
 using ElleLia.Core.Architecture.Logic;
 using ElleLia.VF.Notification.Data;
 
-namespace ElleLia.VF.Notification.Logic;
-
-public class NotificationSceneManager(ISceneContainer p_container) : LogicManager<ISceneContainer>(p_container), INotificationSceneManager
+namespace ElleLia.VF.Notification.Logic
 {
-    private readonly List<VoiceNotificationType> _said = new();
-    private readonly List<string> _printed = new();
-
-    public event Func<bool> BlockVoiceNotification;
-
-    public IReadOnlyList<VoiceNotificationType> Said => _said;
-    public IReadOnlyList<string> Printed => _printed;
-
-    public void Say(VoiceNotificationType p_type)
+    public class NotificationSceneManager : LogicManager<ISceneContainer>, INotificationSceneManager
     {
-        if (!VoteUtils.AnyTrue(BlockVoiceNotification))
+        private readonly List<VoiceNotificationType> _said = new();
+        private readonly List<string> _printed = new();
+
+        public event Func<bool> BlockVoiceNotification;
+
+        public IReadOnlyList<VoiceNotificationType> Said => _said;
+        public IReadOnlyList<string> Printed => _printed;
+
+        public NotificationSceneManager(ISceneContainer p_container) : base(p_container)
         {
-            _said.Add(p_type);
         }
-    }
 
-    public void Print(NonRepeatingNotification p_notification)
-    {
-        if (p_notification != null && (_printed.Count == 0 || _printed[^1] != p_notification.Text))
+        public void Say(VoiceNotificationType p_type)
         {
-            _printed.Add(p_notification.Text);
+            if (!VoteUtils.AnyTrue(BlockVoiceNotification))
+            {
+                _said.Add(p_type);
+            }
+        }
+
+        public void Print(NonRepeatingNotification p_notification)
+        {
+            if (p_notification != null && (_printed.Count == 0 || _printed[^1] != p_notification.Text))
+            {
+                _printed.Add(p_notification.Text);
+            }
         }
     }
 }

@@ -1,9 +1,10 @@
 // Working replacement for the game's HUD panel scheme asset (ElleLia.VF.UI.Presentation).
 using ElleLia.Core.UI.Logic;
 
-namespace ElleLia.VF.UI.Presentation;
-
-public class HUDPanelControllerScheme : PanelControllerSchemeSO
+namespace ElleLia.VF.UI.Presentation
 {
-    public override PanelController CreatePanelController(ref PanelControllerBaseData p_baseData) => new HUDPanelController(ref p_baseData);
+    public class HUDPanelControllerScheme : PanelControllerSchemeSO
+    {
+        public override PanelController CreatePanelController(ref PanelControllerBaseData p_baseData) => new HUDPanelController(ref p_baseData);
+    }
 }

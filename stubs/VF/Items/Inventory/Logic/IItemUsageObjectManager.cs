@@ -2,10 +2,11 @@
 using System;
 using ElleLia.VF.Items.Data;
 
-namespace ElleLia.VF.Items.Inventory.Logic;
-
-public interface IItemUsageObjectManager
+namespace ElleLia.VF.Items.Inventory.Logic
 {
-    event Action<UsableItem> OnUsedItem;
-    void UseItem(UsableItem p_item);
+    public interface IItemUsageObjectManager
+    {
+        event Action<UsableItem> OnUsedItem;
+        void UseItem(UsableItem p_item);
+    }
 }

@@ -4,11 +4,16 @@ using ElleLia.Core.Architecture.Data;
 using ElleLia.Core.Architecture.Logic;
 using ElleLia.VF.Items.Data;
 
-namespace ElleLia.VF.Items.Inventory.Logic;
-
-public class ItemUsageObjectManager(IObjectContainer p_container) : LogicManager<IObjectContainer>(p_container), IItemUsageObjectManager
+namespace ElleLia.VF.Items.Inventory.Logic
 {
-    public event Action<UsableItem> OnUsedItem;
+    public class ItemUsageObjectManager : LogicManager<IObjectContainer>, IItemUsageObjectManager
+    {
+        public event Action<UsableItem> OnUsedItem;
 
-    public void UseItem(UsableItem p_item) => OnUsedItem?.Invoke(p_item);
+        public ItemUsageObjectManager(IObjectContainer p_container) : base(p_container)
+        {
+        }
+
+        public void UseItem(UsableItem p_item) => OnUsedItem?.Invoke(p_item);
+    }
 }
