@@ -103,7 +103,8 @@ namespace ElleLia.VF.Survival.Example
 
             Player = new ObjectContainer(Scene, new GameObject("Player") { tag = "Player" },
                 new PlayerFrameworkInstaller(),
-                Inspector.Set(new SurvivalObjectInstaller(), "_options", (SurvivalOptions)0xFF),
+                Inspector.Set(new SurvivalObjectInstaller(), "_options", SurvivalOptions.Nutrition | SurvivalOptions.Hydration | SurvivalOptions.Rest
+                    | SurvivalOptions.Temperature | SurvivalOptions.Poison | SurvivalOptions.Intoxication | SurvivalOptions.Dirtiness | SurvivalOptions.Bleeding),
                 Inspector.Set(Inspector.Set(Inspector.Set(new SurvivalPostProcessSwitchInstaller(),
                     "_config", PostProcessConfig), "_bleedingVolume", BleedingVolume), "_poisonVolume", PoisonVolume));
             Project.Player = Player;

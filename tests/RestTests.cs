@@ -46,6 +46,7 @@ namespace ElleLia.VF.Survival.Tests
 
             Panel.PanelReferences.PanelElements[4].GetReference<Button>("Rest_Button").onClick.Invoke();
             Assert.Equal(TimeMode.Fast, l_time.CurrentTimeMode);
+            Assert.True(Panel.PanelReferences.PanelTransform.IsLastSibling);
             Assert.False(_host.Scene.GetElement<IInputSceneManager>(true).IsLayoutEnabled(InputLayout.Resting));
             HostLoop.Frames(20, 0.1f);
             Assert.Equal(13, l_clock.Day.Time.Hour);
