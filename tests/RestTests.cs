@@ -1,4 +1,5 @@
 using ElleLia.Core.Architecture.Data;
+using ElleLia.Core.Detection.Logic;
 using ElleLia.Core.Input.Logic;
 using ElleLia.Core.Time.Data;
 using ElleLia.Core.Time.Logic;
@@ -37,8 +38,11 @@ namespace ElleLia.VF.Survival.Tests
             IDateTimeSceneManager l_clock = _host.Scene.GetElement<IDateTimeSceneManager>(true);
             ITimeProjectManager l_time = _host.Project.GetElement<ITimeProjectManager>(true);
 
+            Assert.Contains(BedManager, _host.Scene.GetElement<IDetectionSceneManager>(true).GetDetectables<IRestInteractableManager>());
             Assert.True(_host.PlayerInteraction.Interact(BedManager, new RaycastHit()));
             Assert.True(Panel.IsActive);
+            Assert.True(Panel.CursorAvailable);
+            Assert.True(_host.Scene.GetElement<IInputSceneManager>(true).IsUiInputEnabled);
             Assert.Equal(8f, Slider.value);
             Assert.Equal("8 hours", Text(2, "Text"));
             Assert.Equal("Monday, 12 : 00", Text(3, "Current_Time"));
@@ -54,6 +58,8 @@ namespace ElleLia.VF.Survival.Tests
             HostLoop.Frames(100, 0.1f);
 
             Assert.False(Panel.IsActive);
+            Assert.False(Panel.CursorAvailable);
+            Assert.False(_host.Scene.GetElement<IInputSceneManager>(true).IsUiInputEnabled);
             Assert.Equal(20, l_clock.Day.Time.Hour);
             Assert.Equal(TimeMode.Normal, l_time.CurrentTimeMode);
             Assert.True(_host.Scene.GetElement<IInputSceneManager>(true).IsLayoutEnabled(InputLayout.Resting));

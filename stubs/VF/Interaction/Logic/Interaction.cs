@@ -8,14 +8,10 @@ namespace ElleLia.VF.Interaction.Logic
         public event Action OnStartInteraction;
         public event Action OnFinishInteraction;
 
-        public IInteractionObjectManager Instigator { get; }
-        public IInteractableObjectManager Interactable { get; }
         public bool IsFinished { get; private set; }
 
         public Interaction(IInteractionObjectManager p_instigator, IInteractableObjectManager p_interactable)
         {
-            Instigator = p_instigator;
-            Interactable = p_interactable;
         }
 
         public void StartInteraction() => OnStartInteraction?.Invoke();
