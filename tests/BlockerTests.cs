@@ -41,7 +41,9 @@ namespace ElleLia.VF.Survival.Tests
             IDialoguesSceneManager l_dialogues = l_host.Scene.GetElement<IDialoguesSceneManager>(true);
             IWashingInteractableManager l_washing = l_host.WashingSpot.GetElement<IWashingInteractableManager>(true);
 
+            Assert.True(l_focus.TryEnableFocus());
             l_host.Stat(SurvivalHost.REST).SetValue(5f);
+            Assert.False(l_focus.IsFocused);
             l_host.Stat(SurvivalHost.INTOXICATION).SetValue(90f);
             l_host.Notifications.Print(new ElleLia.VF.Notification.Logic.NonRepeatingNotification("-", null));
 

@@ -11,16 +11,11 @@ namespace UnityEngine
 
         public static float unscaledDeltaTime { get; private set; }
 
-        public static float realtimeSinceStartup { get; private set; }
-
-        public static float timeScale { get; set; } = 1f;
-
         internal static void Advance(float p_deltaTime)
         {
             unscaledDeltaTime = p_deltaTime;
             unscaledTime += p_deltaTime;
-            realtimeSinceStartup += p_deltaTime;
-            deltaTime = p_deltaTime * timeScale;
+            deltaTime = p_deltaTime;
             time += deltaTime;
         }
 
@@ -30,8 +25,6 @@ namespace UnityEngine
             deltaTime = 0f;
             unscaledTime = 0f;
             unscaledDeltaTime = 0f;
-            realtimeSinceStartup = 0f;
-            timeScale = 1f;
         }
     }
 }
