@@ -30,6 +30,24 @@ namespace ElleLia.VF.Survival.Tests
             Assert.Equal(new[] { (true, SurvivalVFXType.Poison), (false, SurvivalVFXType.Poison) }, l_changes);
         }
 
+        [Fact]
+        public void Poison_RisesToToxicatedAndFallsBackToPoisoned()
+        {
+            SurvivalHost l_host = TestScene.Started();
+            List<(bool, SurvivalVFXType)> l_changes = new List<(bool, SurvivalVFXType)>();
+            l_host.Player.GetElement<IPoisonObjectManager>(true).OnPoisonEffectChange += (p_on, p_type) => l_changes.Add((p_on, p_type));
+            IExhaustibleStatistic l_poison = l_host.Stat(SurvivalHost.POISON);
+
+            l_poison.SetValue(10f);
+            l_poison.SetValue(60f);
+            Assert.Equal(new[] { "ToxicatedEffect" }, TestScene.EffectNames(l_host));
+            Assert.Equal(2, l_host.Notifications.Said.Count);
+            l_poison.SetValue(30f);
+
+            Assert.Equal(new[] { "PoisonedEffect" }, TestScene.EffectNames(l_host));
+            Assert.Equal(new[] { (true, SurvivalVFXType.Poison), (false, SurvivalVFXType.Poison) }, l_changes);
+        }
+
         [Theory]
         [InlineData(9f, null, 0)]
         [InlineData(10f, "PoisonedEffect", 1)]

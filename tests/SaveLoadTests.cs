@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Linq;
 using ElleLia.Core.Statistics.Logic;
 using ElleLia.VF.Combat.Logic;
 using ElleLia.VF.Save.Logic;
@@ -38,6 +40,26 @@ namespace ElleLia.VF.Survival.Tests
             Assert.Equal(l_said, l_host.Notifications.Said.Count);
             l_host.Stat(SurvivalHost.NUTRITION).SetValue(50f);
             Assert.Equal(new[] { "WastedEffect" }, TestScene.EffectNames(l_host));
+        }
+
+        [Fact]
+        public void SaveAndLoad_ManagersTurnTheirVfxAndModifierBackOn()
+        {
+            SurvivalHost l_host = TestScene.Started();
+            ISaveProjectManager l_save = l_host.Project.GetElement<ISaveProjectManager>(true);
+            List<(bool, SurvivalVFXType)> l_changes = new List<(bool, SurvivalVFXType)>();
+            l_host.Player.GetElement<IBleedingObjectManager>(true).OnBleedingEffectChange += (p_on, p_type) => l_changes.Add((p_on, p_type));
+            l_host.Player.GetElement<IPoisonObjectManager>(true).OnPoisonEffectChange += (p_on, p_type) => l_changes.Add((p_on, p_type));
+            l_host.Stat(SurvivalHost.BLEEDING).SetValue(1f);
+            l_host.Stat(SurvivalHost.POISON).SetValue(60f);
+            l_host.Stat(SurvivalHost.DIRTINESS).SetValue(75f);
+            l_save.AutoSaveGame(null);
+
+            l_save.LoadGame();
+
+            Assert.Equal((true, SurvivalVFXType.Bleeding), l_changes.Last(x => x.Item2 == SurvivalVFXType.Bleeding));
+            Assert.Equal((true, SurvivalVFXType.Poison), l_changes.Last(x => x.Item2 == SurvivalVFXType.Poison));
+            Assert.Equal(0.375f, TestScene.PlainStat(l_host, SurvivalHost.HEALTH_REGEN).GetValue(), 4);
         }
     }
 }

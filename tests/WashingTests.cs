@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using ElleLia.Core.Architecture.Data;
 using ElleLia.Core.UI.Data;
 using ElleLia.VF.Interaction.Logic;
 using ElleLia.VF.Interaction.Presentation;
@@ -37,6 +38,21 @@ namespace ElleLia.VF.Survival.Tests
 
             Assert.Equal(1f, l_hud.Alpha);
             Assert.Equal(new IInteractableObjectManager[] { l_washing }, l_finished);
+            Assert.True(l_washing.CanBeSelected);
+            Assert.True(l_host.PlayerInteraction.Interact(l_washing, new RaycastHit()));
+        }
+
+        [Fact]
+        public void Washing_ByAnNpcFreesTheSpotWhenItFinishes()
+        {
+            SurvivalHost l_host = TestScene.Started();
+            WashingInteractableManager l_washing = (WashingInteractableManager)l_host.WashingSpot.GetElement<IWashingInteractableManager>(true);
+            ObjectContainer l_npc = new ObjectContainer(l_host.Scene, new GameObject("Npc") { tag = "Npc" }, new PlayerFrameworkInstaller());
+
+            Assert.True(l_npc.GetElement<IInteractionPlayerManager>(true).Interact(l_washing, new RaycastHit()));
+            Assert.False(l_washing.CanBeSelected);
+            l_washing.Washing.FinishInteraction();
+
             Assert.True(l_washing.CanBeSelected);
             Assert.True(l_host.PlayerInteraction.Interact(l_washing, new RaycastHit()));
         }

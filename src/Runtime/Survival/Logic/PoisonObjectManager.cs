@@ -57,7 +57,7 @@ namespace ElleLia.VF.Survival.Logic
         private void CheckValue()
         {
             float val = _PoisonExStat.GetValue();
-            if (val > 0f)
+            if (val > 0f && val < _poisonedEffectDefinition.Threshold.Int)
             {
                 if (_state == State.Poisoned || _state == State.Toxicated)
                     return;
@@ -142,7 +142,10 @@ namespace ElleLia.VF.Survival.Logic
         private void ScanAfterPostLoad()
         {
             if(_effectsManager.HasEffect(Container, _toxicatedEffectDefinition))
+            {
                 _state = State.Toxicated;
+                OnPoisonEffectChange?.Invoke(true, SurvivalVFXType.Poison);
+            }
             else if(_effectsManager.HasEffect(Container, _poisonedEffectDefinition))
                 _state = State.Poisoned;
             else

@@ -168,6 +168,7 @@ namespace ElleLia.VF.Survival.Logic
             _timeManager.OnCustomTick -= TickHandler;
             _timeManager.OnCustomTick += TickHandler;
             OnBleedingAdded?.Invoke();
+            OnBleedingEffectChange?.Invoke(true, SurvivalVFXType.Bleeding);
         }
     }
 }

@@ -135,6 +135,7 @@ namespace ElleLia.VF.Survival.Logic
             if (hasEffect)
             {
                 _state = State.Dirty;
+                _healthRegenStat.AddModifier(_healthRegenModifier);
                 return;
             }
         }

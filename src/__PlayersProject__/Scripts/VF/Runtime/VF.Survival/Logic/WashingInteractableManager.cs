@@ -51,8 +51,8 @@ namespace ElleLia.VF.Survival.Logic
             if (_washing.IsPlayer)
             {
                 _washing.OnStartInteraction += PlayerStartInteraction;
-                _washing.OnFinishInteraction += FinishInteraction;
             }
+            _washing.OnFinishInteraction += FinishInteraction;
         }
 
         private void PlayerStartInteraction()
