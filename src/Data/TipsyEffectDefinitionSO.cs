@@ -7,7 +7,7 @@ namespace ElleLia.VF.Survival.Data
     [CreateAssetMenu(menuName = "Core/Effects/Definitions/Tipsy Effect Definition")]
     public class TipsyEffectDefinitionSO : SurvivalEffectDefinitionSO
     {
-        [HideInInspector] public UintID IntoxicationExStat => new UintID(196636u);
+        [HideInInspector] public UintID IntoxicationExStatID => new UintID(196636u);
         public override Type ParametersType => typeof(TipsyEffect.Parameters);
     }
 }

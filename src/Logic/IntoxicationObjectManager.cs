@@ -57,7 +57,7 @@ namespace ElleLia.VF.Survival.Logic
         public void InitializeElement()
         {
             _statsManager = Container.GetElement<IStatisticsObjectManager>();
-            _intoxicationExStat = _statsManager.GetExhaustibleStatistic(_tipsyEffectDefinition.IntoxicationExStat);
+            _intoxicationExStat = _statsManager.GetExhaustibleStatistic(_tipsyEffectDefinition.IntoxicationExStatID);
             _intoxicationExStat.OnValueUpdate += CheckValue;
 
             _targetPlayerManager = Container.GetElement<TargetPlayerManager>();

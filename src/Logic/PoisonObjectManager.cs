@@ -22,7 +22,7 @@ namespace ElleLia.VF.Survival.Logic
         private ITarget _targetManager;
         private IStatisticsObjectManager _statsManager;
 
-        private IExhaustibleStatistic _PoisonExStat;
+        private IExhaustibleStatistic _poisonExStat;
 
         private State _state;
         public event Action<bool, SurvivalVFXType> OnPoisonEffectChange;
@@ -42,21 +42,21 @@ namespace ElleLia.VF.Survival.Logic
         public void InitializeElement()
         {
             _statsManager = Container.GetElement<IStatisticsObjectManager>();
-            _PoisonExStat = _statsManager.GetExhaustibleStatistic(_poisonedEffectDefinition.PoisonExStatID);
-            _PoisonExStat.OnValueUpdate += CheckValue;
+            _poisonExStat = _statsManager.GetExhaustibleStatistic(_poisonedEffectDefinition.PoisonExStatID);
+            _poisonExStat.OnValueUpdate += CheckValue;
             _targetManager = Container.GetElement<ITarget>();
             _targetManager.OnDeath += DeathHandler;
         }
         public void DisposeElement()
         {
-            _PoisonExStat.OnValueUpdate -= CheckValue;
+            _poisonExStat.OnValueUpdate -= CheckValue;
             _saveProjectManager.OnBeforeGameplayLoad -= ResetBeforeLoad;
             _saveProjectManager.OnPostGameplayLoad -= ScanAfterPostLoad;
         }
 
         private void CheckValue()
         {
-            float val = _PoisonExStat.GetValue();
+            float val = _poisonExStat.GetValue();
             if (val > 0f && val < _poisonedEffectDefinition.Threshold.Int)
             {
                 if (_state == State.Poisoned || _state == State.Toxicated)

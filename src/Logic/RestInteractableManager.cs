@@ -56,11 +56,11 @@ namespace ElleLia.VF.Survival.Logic
             }
         }
 
-        public bool TryCreateInteraction(IInteractionObjectManager p_insitgator, RaycastHit p_hitData, out Interaction.Logic.Interaction p_interaction)
+        public bool TryCreateInteraction(IInteractionObjectManager p_instigator, RaycastHit p_hitData, out Interaction.Logic.Interaction p_interaction)
         {
             p_interaction = null;
 
-            if (!p_insitgator.Container.GameObject.CompareTag("Player"))
+            if (!p_instigator.Container.GameObject.CompareTag("Player"))
             {
                 return false;
             }
@@ -70,7 +70,7 @@ namespace ElleLia.VF.Survival.Logic
                 return false;
             }
 
-            _resting = new Resting(p_insitgator, this);
+            _resting = new Resting(p_instigator, this);
             p_interaction = _resting;
             return true;
         }

@@ -198,8 +198,8 @@ namespace ElleLia.VF.Survival.Logic
         private void AddSunstroke()
         {
             if (_effectsManager.HasEffect(Container, _sunstrokeEffectDefinition)) return;
-            EffectWithParameters hot = _sceneManager.Config.SunstrokeEffect;
-            _effectsManager.AddEffect(Container, hot.Conditions, hot.Definition, hot.Parameters);
+            EffectWithParameters sunstroke = _sceneManager.Config.SunstrokeEffect;
+            _effectsManager.AddEffect(Container, sunstroke.Conditions, sunstroke.Definition, sunstroke.Parameters);
         }
         
         private void RemoveHot()

@@ -39,9 +39,9 @@ namespace ElleLia.VF.Survival.Logic
             _audioManager = Container.Scene.GetElement<ISceneAudioManager>();
         }
 
-        public bool TryCreateInteraction(IInteractionObjectManager p_insitgator, RaycastHit p_hitData, out Interaction.Logic.Interaction p_interaction)
+        public bool TryCreateInteraction(IInteractionObjectManager p_instigator, RaycastHit p_hitData, out Interaction.Logic.Interaction p_interaction)
         {
-            _washing = new Washing(p_insitgator, this);
+            _washing = new Washing(p_instigator, this);
             p_interaction = _washing;
             return true;
         }

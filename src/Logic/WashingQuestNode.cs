@@ -18,12 +18,12 @@ namespace ElleLia.VF.Survival.Logic
         
         protected override void OnEnabled(IObjectContainer p_playerContainer)
         {
-            _interactionManager.OnFinishInteraction += InteractionStartedHandler;
+            _interactionManager.OnFinishInteraction += InteractionFinishHandler;
         }
 
         protected override void OnDisabled(IObjectContainer p_playerContainer)
         {
-            _interactionManager.OnFinishInteraction -= InteractionStartedHandler;
+            _interactionManager.OnFinishInteraction -= InteractionFinishHandler;
         }
 
         public override string GetObjectiveText()
@@ -31,7 +31,7 @@ namespace ElleLia.VF.Survival.Logic
             return LocalizationManager.GetLocalizedText("Quests", _key);
         }
         
-        private void InteractionStartedHandler(IInteractableObjectManager p_interactableManager, RaycastHit p_raycastHit)
+        private void InteractionFinishHandler(IInteractableObjectManager p_interactableManager, RaycastHit p_raycastHit)
         {
             if (p_interactableManager is not IWashingInteractableManager) return;
             PublishOnProcess();
