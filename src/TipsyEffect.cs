@@ -3,9 +3,6 @@ namespace ElleLia.VF.Survival
     using global::ElleLia.Core.Architecture.Data;
     using global::ElleLia.VF.Survival.Data;
     using global::ElleLia.Core.Effects.Data;
-    using global::ElleLia.Core.Statistics.Runtime;
-    using global::ElleLia.VF.Characters.Runtime;
-    using global::ElleLia.VF.Save.Runtime;
     using System;
     using UnityEngine;
     using Zenject;

@@ -10,7 +10,6 @@ namespace ElleLia.VF.Survival.Data
     using UnityEngine;
     using Event = AK.Wwise.Event;
     using ElleLia.VF.Save.Data;
-    using ElleLia.VF.DayTime;
 
     [CreateAssetMenu(menuName = "Configs/Survival/Survival Scene Config")]
     public class SurvivalSceneConfigSO : ScriptableObject

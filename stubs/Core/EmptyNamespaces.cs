@@ -1,9 +1,4 @@
 // Working replacement for the framework's namespaces that src/ names only in a using line (ElleLia.Core).
-namespace ElleLia.Core.Statistics.Runtime
-{
-    internal static class NamespaceMarker { }
-}
-
 namespace ElleLia.Core.Utils.Attribute
 {
     internal static class NamespaceMarker { }

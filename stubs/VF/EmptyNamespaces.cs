@@ -14,22 +14,7 @@ namespace ElleLia.VF.Level.Data
     internal static class NamespaceMarker { }
 }
 
-namespace ElleLia.VF.Characters.Runtime
-{
-    internal static class NamespaceMarker { }
-}
-
-namespace ElleLia.VF.Save.Runtime
-{
-    internal static class NamespaceMarker { }
-}
-
 namespace ElleLia.VF.Save.Data
-{
-    internal static class NamespaceMarker { }
-}
-
-namespace ElleLia.VF.DayTime
 {
     internal static class NamespaceMarker { }
 }
