@@ -85,7 +85,6 @@ namespace ElleLia.VF.Survival.Logic
             
                 if (_vfxQueueDictionary[p_type] == _currentVolume)
                 {
-                    var endBlendValue = _config.GetMaterialBlendByType(p_type);
                     var currentMaterial = _config.GetMaterialByType(p_type);
                     DOTween.To(() => currentMaterial.GetFloat(BLEND_AMOUNT_FLOAT),
                             value => currentMaterial.SetFloat(BLEND_AMOUNT_FLOAT, value),

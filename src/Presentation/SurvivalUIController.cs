@@ -4,6 +4,7 @@ using UnityEngine.UI;
 using ElleLia.Core.Architecture.Data;
 using ElleLia.Core.Statistics.Logic;
 using ElleLia.Core.UI.Logic;
+using ElleLia.VF.Survival.Data;
 using ElleLia.VF.Survival.Logic;
 
 namespace ElleLia.VF.Survival.Presentation
@@ -22,7 +23,7 @@ namespace ElleLia.VF.Survival.Presentation
             IStatisticsObjectManager statisticsObjectManager = SceneContainer.Project.Player.GetElement<IStatisticsObjectManager>(true);
 
             _healthUIParam = CreateSliderExhaustibleParam(1, "Health");
-            _healthUIParam.ExStat = statisticsObjectManager.GetExhaustibleStatistic(new UintID(196619u), true);
+            _healthUIParam.ExStat = statisticsObjectManager.GetExhaustibleStatistic(BleedingEffectDefinitionSO.HealthExStatID, true);
 
             _restUIParam = CreateSliderExhaustibleParam(2, "Rest");
             _restUIParam.ExStat = statisticsObjectManager.GetExhaustibleStatistic(new UintID(196629u), true);
