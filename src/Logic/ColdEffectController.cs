@@ -5,7 +5,7 @@ using ElleLia.VF.Survival.Data;
 namespace ElleLia.VF.Survival.Logic
 {
     public class ColdEffectController : SurvivalEffectController<
-            ElleLia.VF.Survival.Data.ColdEffect.Data,
+            ColdEffect.Data,
             ColdEffectDefinitionSO>
     {
         public ColdEffectController(ISceneContainer p_scene, ColdEffectDefinitionSO p_definition) : base(p_scene,
@@ -20,8 +20,8 @@ namespace ElleLia.VF.Survival.Logic
         public override IEffectData CreateEffectData(IObjectContainer p_container, ICondition[] p_conditions,
             IEffectParameters p_effectParameters)
         {
-            return new ElleLia.VF.Survival.Data.ColdEffect.Data(p_container, p_conditions,
-                p_effectParameters as ElleLia.VF.Survival.Data.ColdEffect.Parameters);
+            return new ColdEffect.Data(p_container, p_conditions,
+                p_effectParameters as ColdEffect.Parameters);
         }
     }
 }

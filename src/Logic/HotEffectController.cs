@@ -5,7 +5,7 @@ using ElleLia.VF.Survival.Data;
 namespace ElleLia.VF.Survival.Logic
 {
     public class HotEffectController : SurvivalEffectController<
-            ElleLia.VF.Survival.Data.HotEffect.Data,
+            HotEffect.Data,
             HotEffectDefinitionSO>
     {
         public HotEffectController(ISceneContainer p_scene, HotEffectDefinitionSO p_definition) : base(p_scene,
@@ -20,8 +20,8 @@ namespace ElleLia.VF.Survival.Logic
         public override IEffectData CreateEffectData(IObjectContainer p_container, ICondition[] p_conditions,
             IEffectParameters p_effectParameters)
         {
-            return new ElleLia.VF.Survival.Data.HotEffect.Data(p_container, p_conditions,
-                p_effectParameters as ElleLia.VF.Survival.Data.HotEffect.Parameters);
+            return new HotEffect.Data(p_container, p_conditions,
+                p_effectParameters as HotEffect.Parameters);
         }
     }
 }

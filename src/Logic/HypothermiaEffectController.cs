@@ -5,7 +5,7 @@ using ElleLia.VF.Survival.Data;
 namespace ElleLia.VF.Survival.Logic
 {
     public class HypothermiaEffectController : SurvivalEffectController<
-            ElleLia.VF.Survival.Data.HypothermiaEffect.Data,
+            HypothermiaEffect.Data,
             HypothermiaEffectDefinitionSO>
     {
         public HypothermiaEffectController(ISceneContainer p_scene, HypothermiaEffectDefinitionSO p_definition) : base(
@@ -20,8 +20,8 @@ namespace ElleLia.VF.Survival.Logic
         public override IEffectData CreateEffectData(IObjectContainer p_container, ICondition[] p_conditions,
             IEffectParameters p_effectParameters)
         {
-            return new ElleLia.VF.Survival.Data.HypothermiaEffect.Data(p_container, p_conditions,
-                p_effectParameters as ElleLia.VF.Survival.Data.HypothermiaEffect.Parameters);
+            return new HypothermiaEffect.Data(p_container, p_conditions,
+                p_effectParameters as HypothermiaEffect.Parameters);
         }
     }
 }

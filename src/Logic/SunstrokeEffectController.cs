@@ -5,7 +5,7 @@ using ElleLia.VF.Survival.Data;
 namespace ElleLia.VF.Survival.Logic
 {
     public class SunstrokeEffectController : SurvivalEffectController<
-            ElleLia.VF.Survival.Data.SunstrokeEffect.Data,
+            SunstrokeEffect.Data,
             SunstrokeEffectDefinitionSO>
     {
         public SunstrokeEffectController(ISceneContainer p_scene, SunstrokeEffectDefinitionSO p_definition) : base(
@@ -21,8 +21,8 @@ namespace ElleLia.VF.Survival.Logic
         public override IEffectData CreateEffectData(IObjectContainer p_container, ICondition[] p_conditions,
             IEffectParameters p_effectParameters)
         {
-            return new ElleLia.VF.Survival.Data.SunstrokeEffect.Data(p_container, p_conditions,
-                p_effectParameters as ElleLia.VF.Survival.Data.SunstrokeEffect.Parameters);
+            return new SunstrokeEffect.Data(p_container, p_conditions,
+                p_effectParameters as SunstrokeEffect.Parameters);
         }
     }
 }
