@@ -102,10 +102,10 @@ namespace ElleLia.VF.Survival.Logic
 
         public float GetTemperatureModification(ITemperatureObjectManager p_temperatureManager)
         {
-            float l_mod = Config.MonthTemperatures.FirstOrDefault(x => x.Month == _dateTime.Calendar.MonthConfig.Type).Temperature;
+            float l_month = Config.MonthTemperatures.FirstOrDefault(x => x.Month == _dateTime.Calendar.MonthConfig.Type).Temperature;
             float l_tod = Config.TimeOfDayTemperatures.FirstOrDefault(x => x.TimeOfDay == _dateTime.Day.TimeOfDayConfig.TimeOfDay).Temperature;
 
-            return Mathf.Clamp(l_mod + l_tod, Config.TemperatureRangeCelsius.x, Config.TemperatureRangeCelsius.y);
+            return Mathf.Clamp(l_month + l_tod, Config.TemperatureRangeCelsius.x, Config.TemperatureRangeCelsius.y);
         }
     }
 }
