@@ -96,6 +96,7 @@ namespace ElleLia.VF.Survival.Tests
 
             Assert.Equal(0f, Slider.value);
             Assert.Equal("0 hours", Text(2, "Text"));
+            Assert.DoesNotContain(AK.Wwise.Event.Posted, x => x.Event.Name == "Play_Slider");
         }
 
         [Fact]

@@ -149,6 +149,8 @@ namespace ElleLia.VF.Survival.Presentation
         {
             _audioManager.Post(_cancelButtonSFX, _currentCamera.gameObject);
 
+            if (_cancellingInProcess) return;
+
             if (_timeLapseInProcess)
             {
                 _coroutinesManager.StopCoroutine(_currentCoroutine, this);
@@ -250,7 +252,7 @@ namespace ElleLia.VF.Survival.Presentation
 
             if (_slider.value + 1 > 24) return;
 
-            _slider.value += 1;
+            _slider.SetValueWithoutNotify(_slider.value + 1);
             UpdateHours(_slider.value, false);
         }
         private void TryDecreaseSliderHours()
@@ -259,7 +261,7 @@ namespace ElleLia.VF.Survival.Presentation
 
             if (_slider.value - 1 < 0) return;
 
-            _slider.value -= 1;
+            _slider.SetValueWithoutNotify(_slider.value - 1);
             UpdateHours(_slider.value, false);
         }
         private void UpdateHours(float p_hours, bool p_playSFX = true)

@@ -26,5 +26,10 @@ namespace UnityEngine.UI
                 onValueChanged.Invoke(_value);
             }
         }
+
+        public void SetValueWithoutNotify(float p_input)
+        {
+            _value = p_input;
+        }
     }
 }
