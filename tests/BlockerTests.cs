@@ -1,4 +1,5 @@
 using System.Linq;
+using ElleLia.Core.Effects.Data;
 using ElleLia.VF.Crafting.Logic;
 using ElleLia.VF.Dialogues.Logic;
 using ElleLia.VF.Interaction.Logic;
@@ -30,6 +31,19 @@ namespace ElleLia.VF.Survival.Tests
             l_host.Stat(SurvivalHost.NUTRITION).SetValue(100f);
             Assert.True(l_movement.TryJump());
             Assert.True(l_movement.TryChangeMoveSpeed(MoveSpeed.Sprint));
+        }
+
+        [Fact]
+        public void Blockers_OneOfTwoStackedEffectsGoing_KeepsTheJumpBlocked()
+        {
+            SurvivalHost l_host = TestScene.Started();
+            EffectWithParameters l_starvation = l_host.Config.StarvationEffect;
+            l_host.Effects.AddEffect(l_host.Player, l_starvation.Conditions, l_starvation.Definition, l_starvation.Parameters);
+            l_host.Effects.AddEffect(l_host.Player, l_starvation.Conditions, l_starvation.Definition, l_starvation.Parameters);
+
+            l_host.Effects.RemoveEffect(l_host.Player, l_starvation.Definition);
+
+            Assert.False(l_host.Player.GetElement<IMovementPlayerManager>(true).TryJump());
         }
 
         [Fact]

@@ -59,13 +59,14 @@ namespace ElleLia.VF.Survival.Tests
         [Theory]
         [InlineData(10f, 100, false)]
         [InlineData(11f, 100, true)]
-        [InlineData(50f, -1, false)]
+        [InlineData(50f, 0, false)]
         public void Bleeding_NeedsDamageOverThresholdWithinChance(float p_damage, int p_chance, bool p_bleeds)
         {
             SurvivalHost l_host = TestScene.Started();
             Inspector.Set(l_host.Config, "_bleedingChance", p_chance);
 
-            l_host.Player.GetElement<ITarget>(true).Hit(null, new HitArgs(p_damage));
+            for (int i = 0; i < 1000; i++)
+                l_host.Player.GetElement<ITarget>(true).Hit(null, new HitArgs(p_damage));
 
             Assert.Equal(p_bleeds, l_host.HasEffect(l_host.Config.BleedingEffect));
         }

@@ -1,6 +1,7 @@
 using ElleLia.Core.Statistics.Logic;
 using ElleLia.VF.Notification.Data;
 using ElleLia.VF.Survival.Example;
+using UnityEngine;
 using Xunit;
 
 namespace ElleLia.VF.Survival.Tests
@@ -92,6 +93,25 @@ namespace ElleLia.VF.Survival.Tests
             l_host.Player.GetElement<ElleLia.VF.Combat.Logic.ITarget>(true).Die();
 
             Assert.Empty(TestScene.EffectNames(l_host));
+        }
+
+        [Fact]
+        public void Survival_DisposedManagersLeaveEffectsToALaterDeath()
+        {
+            SurvivalHost l_host = TestScene.Started();
+            HostLoop.Frame(0.1f);
+            foreach (uint l_stat in new[] { SurvivalHost.NUTRITION, SurvivalHost.HYDRATION, SurvivalHost.REST })
+                l_host.Stat(l_stat).SetValue(20f);
+            foreach (uint l_stat in new[] { SurvivalHost.POISON, SurvivalHost.INTOXICATION, SurvivalHost.DIRTINESS, SurvivalHost.BLEEDING })
+                l_host.Stat(l_stat).SetValue(60f);
+            string[] l_effects = TestScene.EffectNames(l_host);
+
+            l_host.Player.Dispose();
+            l_host.Player.GetElement<ElleLia.VF.Combat.Logic.ITarget>(true).Die();
+            l_host.Stat(SurvivalHost.BLEEDING).SetValue(0f);
+
+            Assert.Equal(8, l_effects.Length);
+            Assert.Equal(l_effects, TestScene.EffectNames(l_host));
         }
     }
 }

@@ -40,6 +40,8 @@ namespace ElleLia.VF.Survival.Tests
 
             l_host.Player.Dispose();
             Assert.Equal(0.44f, l_bleeding.GetFloat("_blendAmount"));
+            l_altar.StartRitualAnimation();
+            Assert.True(l_host.PoisonVolume.enabled);
         }
 
         [Fact]

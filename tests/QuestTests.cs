@@ -71,6 +71,11 @@ namespace ElleLia.VF.Survival.Tests
 
             Assert.Equal(1, _processed);
             Assert.Equal("Rest in a bed", l_node.GetObjectiveText());
+
+            _host.PlayerInteraction.Interact(_host.Bed.GetElement<IRestInteractableManager>(true), new RaycastHit());
+            _host.Scene.GetElement<IInputSceneManager>(true).UiInputLayout.Submit.Perform();
+            HostLoop.Frames(120, 0.1f);
+            Assert.Equal(2, _processed);
         }
 
         [Fact]

@@ -65,6 +65,8 @@ namespace ElleLia.VF.Survival.Logic
         {
             _timeManager.OnCustomTick -= TickHandler;
             _targetManager.OnHit -= HitHandler;
+            _targetManager.OnDeath -= DeathHandler;
+            _bleedingStatistic.OnValueUpdate -= BleedingValueChangedHandler;
             _saveProjectManager.OnBeforeGameplayLoad -= ResetBeforeLoad;
             _saveProjectManager.OnPostGameplayLoad -= ScanAfterPostLoad;
         }
@@ -127,7 +129,7 @@ namespace ElleLia.VF.Survival.Logic
                 return;
             }
 
-            if (Random.Range(0, 101) > _sceneConfig.BleedingChance)
+            if (Random.Range(0, 100) >= _sceneConfig.BleedingChance)
             {
                 return;
             }

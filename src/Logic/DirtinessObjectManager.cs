@@ -58,6 +58,7 @@ namespace ElleLia.VF.Survival.Logic
         public void DisposeElement()
         {
             _dirtinessExStat.OnValueUpdate -= CheckValue;
+            _targetManager.OnDeath -= DeathHandler;
             _saveProjectManager.OnBeforeGameplayLoad -= ResetBeforeLoad;
             _saveProjectManager.OnPostGameplayLoad -= ScanAfterPostLoad;
         }

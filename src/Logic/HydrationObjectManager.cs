@@ -63,6 +63,7 @@ namespace ElleLia.VF.Survival.Logic
         public void DisposeElement()
         {
             _hydrationExStat.OnValueUpdate -= CheckValue;
+            _targetManager.OnDeath -= DeathHandler;
             
             _saveProjectManager.OnBeforeGameplayLoad -= ResetBeforeLoad;
             _saveProjectManager.OnPostGameplayLoad -= ScanAfterPostLoad;

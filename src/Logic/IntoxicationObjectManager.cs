@@ -72,6 +72,7 @@ namespace ElleLia.VF.Survival.Logic
         public void DisposeElement()
         {
             _intoxicationExStat.OnValueUpdate -= CheckValue;
+            _targetManager.OnDeath -= DeathHandler;
             _targetPlayerManager.OnGetWastedStatus -= GetIsWastedStatus;
             _targetPlayerManager.OnWakeUp -= WakeUpHandler;
             _saveProjectManager.OnBeforeGameplayLoad -= ResetBeforeLoad;

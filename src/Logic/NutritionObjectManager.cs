@@ -49,6 +49,7 @@ namespace ElleLia.VF.Survival.Logic
         public void DisposeElement()
         {
             _nutritionExStat.OnValueUpdate -= CheckValue;
+            _targetManager.OnDeath -= DeathHandler;
             _saveProjectManager.OnBeforeGameplayLoad -= ResetBeforeLoad;
             _saveProjectManager.OnPostGameplayLoad -= ScanAfterPostLoad;
         }

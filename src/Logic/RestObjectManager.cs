@@ -50,6 +50,7 @@ namespace ElleLia.VF.Survival.Logic
         public void DisposeElement()
         {
             _restExStat.OnValueUpdate -= CheckValue;
+            _targetManager.OnDeath -= DeathHandler;
             _saveProjectManager.OnBeforeGameplayLoad -= ResetBeforeLoad;
             _saveProjectManager.OnPostGameplayLoad -= ScanAfterPostLoad;
         }

@@ -38,6 +38,7 @@ namespace ElleLia.VF.Survival.Logic
 
         private void InteractionFinishHandler(IInteractableObjectManager p_interactableManager, RaycastHit p_raycastHit)
         {
+            _interactionManager.OnFinishInteraction -= InteractionFinishHandler;
             PublishOnProcess();
         }
 

@@ -174,7 +174,6 @@ namespace ElleLia.VF.Survival.Logic
                 {
                     if (movementManager is not null)
                     {
-                        movementManager.CanJumpDel -= PlayerActionBlocker;
                         movementManager.CanChangeMoveSpeedDel -= PlayerSprintBlocker;
                     }
                 }

@@ -45,6 +45,10 @@ namespace ElleLia.VF.Survival.Logic
         public void DisposeElement()
         {
             _config.ResetMaterials();
+            _ritualsManager.OnUserChangedState -= AltarUserStateChangedHandler;
+            _bleedingManager.OnBleedingEffectChange -= ToggleVFX;
+            _poisonManager.OnPoisonEffectChange -= ToggleVFX;
+            AltarUserStateChangedHandler(null);
         }
 
         private void ToggleVFX(bool p_isActive, SurvivalVFXType p_type)

@@ -68,6 +68,7 @@ namespace ElleLia.VF.Survival.Logic
 
         public void DisposeElement()
         {
+            _targetManager.OnDeath -= DeathHandler;
             _saveProjectManager.OnBeforeGameplayLoad -= ResetBeforeLoad;
             _saveProjectManager.OnPostGameplayLoad   -= ScanAfterPostLoad;
         }
